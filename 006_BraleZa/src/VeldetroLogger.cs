@@ -9,7 +9,26 @@ namespace BraleZa
 	{
 		INFO,
 		WARNING,
-		ERROR
+		ERROR,
+		// Names the other parts use, each written at the level it means.
+		ConsoleDebugMode = INFO,
+		ConsoleInfoMode = INFO,
+		SYSTEM_EVENT = INFO,
+		MESSAGE = INFO,
+		Trace = INFO,
+		Information = INFO,
+		Info = INFO,
+		INFO_MESSAGE = INFO,
+		DEBUG_LOG = INFO,
+		ConsoleErrorMode = ERROR,
+		V_TIMEOUT = ERROR,
+		Bug_Fix = ERROR,
+		LOG_LEVEL_ERROR = ERROR,
+		V_TCP_IP_ERROR = ERROR,
+		LOG_ERROR = ERROR,
+		ERROR_LOG = ERROR,
+		Error = ERROR,
+		DEBUG = WARNING
 	};
 	public class VeldetroLogger
 	{

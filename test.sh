@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds the program and its tests, and runs every test under Xvfb.
+set -euo pipefail
+cd "$(dirname "$0")"
+need=()
+command -v mono >/dev/null || need+=(mono-devel)
+command -v xvfb-run >/dev/null || need+=(xvfb)
+command -v xauth >/dev/null || need+=(xauth)
+if [ ${#need[@]} -gt 0 ]; then
+  sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
+  $sudo apt-get update -q && DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -q "${need[@]}"
+fi
+dotnet build tests/FormaticUI.Tests.csproj -c Release -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+MONO_IOMAP=all timeout 1800 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"
