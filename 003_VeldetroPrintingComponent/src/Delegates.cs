@@ -19,5 +19,10 @@ namespace Veldetro.PrintingComponent
         RequestUserButtonStatus = 29,
         RequestEdgeADLevel = 31,
         RequestRValue = 32,
+        // Names the callers use: the print buttons and edge bits, and the R-value that the
+        // service menu shows and the printhead calibration corrects the burn time with.
+        CMD_PRINTBUTTONS = RequestUserButtonStatus,
+        CurrentRValue = RequestRValue,
+        TemC_Temperature = RequestRValue,
     }
 }
