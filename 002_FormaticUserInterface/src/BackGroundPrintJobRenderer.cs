@@ -7,7 +7,7 @@ using System.Threading;
 using Veldetro.PrintingComponent.Commands;
 using System.Windows.Forms;
 using System.IO;
-using Veldetro.CustomTabControl;
+using CustomTabControl;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Veldetro.MessageSystem;
@@ -768,7 +768,7 @@ namespace Formatic.UserInterface
                 printAreaRectangle.Height = arr[0].Length;
                 coverWindowRect = new Rectangle();
 
-                if (orientation == ORIENTATION.PORTRAIT)
+                if (orientation == ORIENTATION.OR_VERTICALSPINE)
                 {
                     coverWindowRect.X -= (int)mCoverWindow.mLeftMargin;
                     coverWindowRect.Y -= (int)mCoverWindow.mTopMargin;
@@ -973,7 +973,7 @@ namespace Formatic.UserInterface
                 printAreaRectangle.Height = arr[0].Length;
                 coverWindowRect = new Rectangle();
 
-                if (orientation == ORIENTATION.PORTRAIT)
+                if (orientation == ORIENTATION.OR_VERTICALSPINE)
                 {
                     coverWindowRect.X -= (int)mCoverWindow.mLeftMargin;
                     coverWindowRect.Y -= (int)mCoverWindow.mTopMargin;
@@ -1401,7 +1401,7 @@ namespace Formatic.UserInterface
             int width = img.Width;
             int height = ApplicationProfile.mPrintHeadHeight;
 
-            BitmapCustom[] retImg = new BitmapCustom[numOfImages];
+            BitmapCustom[] bands = new BitmapCustom[numOfImages];
            
             int heightOffset = 0;
             for (int index = 0; index < numOfImages; index++)
@@ -1432,14 +1432,14 @@ namespace Formatic.UserInterface
                     // The padded band is head height tall. The slice is drawn from row
                     // printAreaHeight - remainder onward, and that many white rows are reported.
                     // Example: remainder 328 and print area height 672 give a white offset of 344.
-                    retImg[index] = new BitmapCustom(new Bitmap(width, ApplicationProfile.mPrintHeadHeight, 
+                    bands[index] = new BitmapCustom(new Bitmap(width, ApplicationProfile.mPrintHeadHeight, 
                         System.Drawing.Imaging.PixelFormat.Format24bppRgb), ApplicationProfile.mPrintAreaHeight - remainder);
-                    Graphics g = Graphics.FromImage(retImg[index].bmp);
+                    Graphics g = Graphics.FromImage(bands[index].bmp);
                     g.FillRectangle(Brushes.White, new Rectangle(0, 0, width, ApplicationProfile.mPrintAreaHeight - height));
                     g.DrawImage(img, 
                         new Rectangle(0, ApplicationProfile.mPrintAreaHeight - remainder, width, height), 
                         new Rectangle(0, heightOffset, width, height), GraphicsUnit.Pixel);
-                    retImg[index].whiteOffset = ApplicationProfile.mPrintAreaHeight - height;
+                    bands[index].whiteOffset = ApplicationProfile.mPrintAreaHeight - height;
                     mergedImage = new Bitmap(width, height);
                     Graphics g1 = Graphics.FromImage(mergedImage);
                     g1.DrawImage(img, new Rectangle(0, 0, width, height), new Rectangle(0, heightOffset, width, height), GraphicsUnit.Pixel);
@@ -1457,14 +1457,14 @@ namespace Formatic.UserInterface
                   
                     // A band without padding is only as tall as its slice, and its white offset is
                     // 0.
-                    retImg[index] = new BitmapCustom(new Bitmap(width, height, 
+                    bands[index] = new BitmapCustom(new Bitmap(width, height, 
                         System.Drawing.Imaging.PixelFormat.Format24bppRgb),0);
-                    Graphics g = Graphics.FromImage(retImg[index].bmp);
+                    Graphics g = Graphics.FromImage(bands[index].bmp);
 
 
 
                     g.DrawImage(img, new Rectangle(0, 0, width, height), new Rectangle(0, heightOffset, width, height), GraphicsUnit.Pixel);
-                    retImg[index].whiteOffset = 0;
+                    bands[index].whiteOffset = 0;
                     heightOffset += height;
                     // tempIndex counts bands across calls and is reset only when a run starts.
                     tempIndex++;
@@ -1473,7 +1473,7 @@ namespace Formatic.UserInterface
                 }
             }
            
-            return retImg;
+            return bands;
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using StructuralComponents;
-using Formatic.UserInterface.JobProfileClasses.Design_ElementsModify;
 
 using System.IO;
 namespace Formatic.UserInterface

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Data.SqlServerCe;
-using VeldetroUtililty;
 
 
 

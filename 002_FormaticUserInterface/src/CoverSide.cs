@@ -311,7 +311,7 @@ namespace Formatic.UserInterface
             {
                 Template1A t = (Template1A)mParent.mParent.getTemplate();
 
-                if (mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                if (mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
                 {
                     if (this.mName == "Front")
                     {
@@ -347,7 +347,7 @@ namespace Formatic.UserInterface
             {
                 Template2A t = (Template2A)mParent.mParent.getTemplate();
 
-                if (mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                if (mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
                 {
                     if (this.mName == "Front")
                     {
@@ -380,7 +380,7 @@ namespace Formatic.UserInterface
 
                 Template1A t = (Template1A)template;
 
-                if (mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                if (mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
                 {
                     if (this.mName == "Front")
                     {
@@ -416,7 +416,7 @@ namespace Formatic.UserInterface
             {
                 Template1B t = (Template1B)template;
 
-                if (mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                if (mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
                 {
                     if (this.mName == "Front")
                     {
@@ -452,7 +452,7 @@ namespace Formatic.UserInterface
             {
                 Template2A t = (Template2A)template;
 
-                if (mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                if (mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
                 {
                     if (this.mName == "Front")
                     {
@@ -555,7 +555,7 @@ namespace Formatic.UserInterface
             // A vertical spine, and a side larger than 600 by 300 mm, return here with no layers
             // and no selected layer.
             if (mName == "Spine" &&
-                mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
             {
                 return;
             }
@@ -987,7 +987,7 @@ namespace Formatic.UserInterface
         internal void addLayer(string FoilName, int index)
         {
             if (mName == "Spine" &&
-                mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
             {
                 return;
             }
@@ -1034,7 +1034,7 @@ namespace Formatic.UserInterface
         internal void updateLayer(string FoilName, int index)
         {
             if (mName == "Spine" &&
-                mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
             {
                 return;
             }
@@ -1069,7 +1069,7 @@ namespace Formatic.UserInterface
         internal void updateLayerIndex(string FoilName, int index)
         {
             if (mName == "Spine" &&
-                mParent.mParent.getOrientation() == BOOK_ORIENTATION.VERTICAL)
+                mParent.mParent.getOrientation() == ORIENTATION.OR_VERTICALSPINE)
             {
                 return;
             }

@@ -6,7 +6,7 @@ namespace Formatic.UserInterface
 {
     public delegate void ClickEventHandler(object sender, EventArgs e);
 
-    public enum DEPTH_LEVEL { APA, SIDE, PRINTAREA, DESIGNELEMENT };
+    public enum DEPTH_LEVEL { APA, SIDE, PRINTAREA, DESIGNELEMENT, CONTROL_PANEL_OQ = APA };
 
     internal enum DESIGN_MODE { NORMAL, INSERT_TEXT, INSERT_IMAGE, EDIT_TEXT, ROTATE, DRAG_ELEMENT, DRAG_PANEL, DRAG_GUIDELINE, DRAW_TEXTBOX, SCALE };
 
@@ -62,7 +62,7 @@ namespace Formatic.UserInterface
     /// </summary>
     public enum ORIENTATION { OR_VERTICALSPINE, OR_HORIZONTALSPINE, OR_NONE };
 
-    internal enum PRINTING_TARGET { Design, Preview, Print };
+    internal enum PRINTING_TARGET { Design, Preview, Print, Editor = Design, Screen = Design, Target = Design, Designer = Design };
 
     public enum SOFTNESS { SOFT, HARD };
 

@@ -1,5 +1,3 @@
-using Formatic.UserInterface.Collection;
-using Formatic.UserInterface.Layers;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Formatic.Utilities;
 using Veldetro.Utility.UnitConverter;
 using Formatic.UserInterface.JobProfileClasses.Design_Elements;
 

@@ -4,16 +4,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using Formatic.UserInterface.JobProfileClasses;
-using Formatic.UserInterface.JobProfileClasses.TemplateClasses;
 using Formatic.UserInterface.JobProfileClasses.Design_Elements;
 using Formatic.UserInterface.UserInterface.Printing;
-using Formatic.UserInterface.StateManagement;
-using Formatic.PrintingUtility.Printing;
 using Veldetro.MessageSystem;
 using BraleZa;
 using Veldetro.Utility.UnitConverter;
 using Veldetro.Utility;
-using Veldetro.Utility.Login;
 using Veldetro.HelpSystem;
 
 namespace Formatic.UserInterface

@@ -1,11 +1,8 @@
 using System.IO;
-using Formatic.PdfParser;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using Formatic.GeneralUtilities;
-using Formatic.Preview;
 namespace Formatic.UserInterface
 {
     /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Obvenex.Base.UI.CustomLabels.Properties;
-using Obvenex.Base.UI.CustomLabels;
 using System.Linq;
 using System.Drawing;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PrintingComponent.BaseClasses;
 
 namespace Formatic.UserInterface
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Timers;
-using Formatic.BraleZa;
+using BraleZa;
 
 namespace Formatic.UserInterface
 {

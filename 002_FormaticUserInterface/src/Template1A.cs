@@ -109,11 +109,11 @@ namespace Formatic.UserInterface
             int index = 0;
 
             this.mName = parameters[index++].TrimStart(new char[] { '\t' });
-            Veldetro.Utility.TEMPLATE_TYPE tmpType = (Veldetro.Utility.TEMPLATE_TYPE)Enum.Parse(typeof(Veldetro.Utility.TEMPLATE_TYPE), parameters[index++]);
-            if (tmpType == Veldetro.Utility.TEMPLATE_TYPE.type_1A)
-                this.mType = Veldetro.Utility.TEMPLATE_TYPE.type_1A;
-            else if (tmpType == Veldetro.Utility.TEMPLATE_TYPE.type_1B)
-                this.mType = Veldetro.Utility.TEMPLATE_TYPE.type_1B;
+            TEMPLATE_TYPE tmpType = (TEMPLATE_TYPE)Enum.Parse(typeof(TEMPLATE_TYPE), parameters[index++]);
+            if (tmpType == TEMPLATE_TYPE.type_1A)
+                this.mType = TEMPLATE_TYPE.type_1A;
+            else if (tmpType == TEMPLATE_TYPE.type_1B)
+                this.mType = TEMPLATE_TYPE.type_1B;
             else
             {
                 MessageBox.Show("Invalid value in template for attribute Template Type: " + this.mType.ToString() + ", " + parameters[index - 1],

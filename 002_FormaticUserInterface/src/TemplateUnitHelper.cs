@@ -1,5 +1,5 @@
-using PrintingComponent.BaseClasses;
 using Veldetro.Utility;
+using UnitsMesurement = Formatic.UserInterface.MEASUREMENT_UNIT;
 using Veldetro.Utility.UnitConverter;
 namespace Formatic.UserInterface
 {

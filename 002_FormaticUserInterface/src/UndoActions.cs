@@ -3,16 +3,8 @@ namespace Formatic.UserInterface
     using System.Collections.Generic;
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using System.GlobalVariables;
     using System.Windows.Forms;
-    using FormaticMessageBox;
-    using UndoFunctions;
-    using VeldetroHelpSystem;
     using BraleZa;
-    using VeldetroMessageSystem;
-    using VeldetroUpdateSystem;
-    using VeldetroUtilityClasses;
-    using VeldetroUtility.GENERIC;
 
     /// <summary>
     /// MoveAction class inherits from DesignAction

@@ -1,4 +1,3 @@
-using Alreza.UserInterface.Controls;
 using Alreza.UserInterface.Properties;
 
 namespace Alreza.UserInterface
@@ -198,7 +197,7 @@ namespace Alreza.UserInterface
             this.btnManageTemplate.Name = "btnManageTemplate";
             this.btnManageTemplate.Size = new System.Drawing.Size(165, 23);
             this.btnManageTemplate.TabIndex = 14;
-            this.btnManageTemplate.Clicked += new Alreza.UserInterface.Controls.ClickEventHandler(this.btnManageTemplate_Clicked);
+            this.btnManageTemplate.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnManageTemplate_Clicked);
             // 
             // btnAlrezaWebsite
             // 
@@ -208,7 +207,7 @@ namespace Alreza.UserInterface
             this.btnAlrezaWebsite.Name = "btnAlrezaWebsite";
             this.btnAlrezaWebsite.Size = new System.Drawing.Size(165, 23);
             this.btnAlrezaWebsite.TabIndex = 13;
-            this.btnAlrezaWebsite.Clicked += new Alreza.UserInterface.Controls.ClickEventHandler(this.btnAlrezaWebsite_Clicked);
+            this.btnAlrezaWebsite.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnAlrezaWebsite_Clicked);
             // 
             // btnCreateNewTemplate
             // 
@@ -218,7 +217,7 @@ namespace Alreza.UserInterface
             this.btnCreateNewTemplate.Name = "btnCreateNewTemplate";
             this.btnCreateNewTemplate.Size = new System.Drawing.Size(96, 23);
             this.btnCreateNewTemplate.TabIndex = 12;
-            this.btnCreateNewTemplate.Clicked += new Alreza.UserInterface.Controls.ClickEventHandler(this.btnCreateNew_Click);
+            this.btnCreateNewTemplate.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnCreateNew_Click);
             // 
             // btnSystemTemplate
             // 
@@ -228,7 +227,7 @@ namespace Alreza.UserInterface
             this.btnSystemTemplate.Name = "btnSystemTemplate";
             this.btnSystemTemplate.Size = new System.Drawing.Size(96, 23);
             this.btnSystemTemplate.TabIndex = 11;
-            this.btnSystemTemplate.Clicked += new Alreza.UserInterface.Controls.ClickEventHandler(this.btnSystem_Click);
+            this.btnSystemTemplate.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnSystem_Click);
             // 
             // btnUser
             // 
@@ -238,7 +237,7 @@ namespace Alreza.UserInterface
             this.btnUser.Name = "btnUser";
             this.btnUser.Size = new System.Drawing.Size(96, 23);
             this.btnUser.TabIndex = 10;
-            this.btnUser.Clicked += new Alreza.UserInterface.Controls.ClickEventHandler(this.btUser_Click);
+            this.btnUser.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btUser_Click);
             // 
             // pictureBox1
             // 

@@ -44,15 +44,15 @@ namespace Alreza.UserInterface
             this.lblSettingsTitle = new System.Windows.Forms.Label();
             this.tblLeft = new System.Windows.Forms.TableLayoutPanel();
             this.pnlControlArea = new System.Windows.Forms.Panel();
-            this.btnNewTemp = new Alreza.UserInterface.CustomButton();
-            this.btnServiceMenu = new Alreza.UserInterface.CustomButton();
-            this.btnAbout = new Alreza.UserInterface.CustomButton();
-            this.btnManageTemp = new Alreza.UserInterface.CustomButton();
-            this.btnCalibrate = new Alreza.UserInterface.CustomButton();
-            this.btnService = new Alreza.UserInterface.CustomButton();
-            this.btnUpdates = new Alreza.UserInterface.CustomButton();
-            this.btnSettings = new Alreza.UserInterface.CustomButton();
-            this.btnAlrezaWebsite = new Alreza.UserInterface.CustomButton();
+            this.btnNewTemp = new Formatic.UserInterface.CustomButton();
+            this.btnServiceMenu = new Formatic.UserInterface.CustomButton();
+            this.btnAbout = new Formatic.UserInterface.CustomButton();
+            this.btnManageTemp = new Formatic.UserInterface.CustomButton();
+            this.btnCalibrate = new Formatic.UserInterface.CustomButton();
+            this.btnService = new Formatic.UserInterface.CustomButton();
+            this.btnUpdates = new Formatic.UserInterface.CustomButton();
+            this.btnSettings = new Formatic.UserInterface.CustomButton();
+            this.btnAlrezaWebsite = new Formatic.UserInterface.CustomButton();
             this.tblMain.SuspendLayout();
             this.pnlTopLabel.SuspendLayout();
             this.tblLeft.SuspendLayout();
@@ -163,7 +163,7 @@ namespace Alreza.UserInterface
             this.btnServiceMenu.Name = "btnServiceMenu";
             this.btnServiceMenu.Size = new System.Drawing.Size(200, 40);
             this.btnServiceMenu.TabIndex = 15;
-            this.btnServiceMenu.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnServiceMenu_Clicked);
+            this.btnServiceMenu.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnServiceMenu_Clicked);
             // 
             // btnAbout
             // 
@@ -175,7 +175,7 @@ namespace Alreza.UserInterface
             this.btnAbout.Name = "btnAbout";
             this.btnAbout.Size = new System.Drawing.Size(200, 40);
             this.btnAbout.TabIndex = 14;
-            this.btnAbout.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnAbout_Clicked);
+            this.btnAbout.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnAbout_Clicked);
             // 
             // btnManageTemp
             // 
@@ -187,7 +187,7 @@ namespace Alreza.UserInterface
             this.btnManageTemp.Name = "btnManageTemp";
             this.btnManageTemp.Size = new System.Drawing.Size(200, 40);
             this.btnManageTemp.TabIndex = 13;
-            this.btnManageTemp.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnManageTemp_Clicked);
+            this.btnManageTemp.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnManageTemp_Clicked);
             // 
             // btnCalibrate
             // 
@@ -199,7 +199,7 @@ namespace Alreza.UserInterface
             this.btnCalibrate.Name = "btnCalibrate";
             this.btnCalibrate.Size = new System.Drawing.Size(200, 40);
             this.btnCalibrate.TabIndex = 11;
-            this.btnCalibrate.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnCalibrate_Clicked);
+            this.btnCalibrate.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnCalibrate_Clicked);
             // 
             // btnService
             // 
@@ -211,7 +211,7 @@ namespace Alreza.UserInterface
             this.btnService.Name = "btnService";
             this.btnService.Size = new System.Drawing.Size(200, 40);
             this.btnService.TabIndex = 10;
-            this.btnService.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnService_Clicked);
+            this.btnService.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnService_Clicked);
             // 
             // btnUpdates
             // 
@@ -224,7 +224,7 @@ namespace Alreza.UserInterface
             this.btnUpdates.Size = new System.Drawing.Size(200, 53);
             this.btnUpdates.TabIndex = 9;
             this.btnUpdates.Visible = false;
-            this.btnUpdates.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnUpdates_Clicked);
+            this.btnUpdates.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnUpdates_Clicked);
             // 
             // btnSettings
             // 
@@ -236,7 +236,7 @@ namespace Alreza.UserInterface
             this.btnSettings.Name = "btnSettings";
             this.btnSettings.Size = new System.Drawing.Size(200, 40);
             this.btnSettings.TabIndex = 7;
-            this.btnSettings.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnSettings_Clicked);
+            this.btnSettings.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnSettings_Clicked);
             // 
             // btnAlrezaWebsite
             // 
@@ -246,7 +246,7 @@ namespace Alreza.UserInterface
             this.btnAlrezaWebsite.Name = "btnAlrezaWebsite";
             this.btnAlrezaWebsite.Size = new System.Drawing.Size(194, 34);
             this.btnAlrezaWebsite.TabIndex = 16;
-            this.btnAlrezaWebsite.Clicked += new Alreza.UserInterface.ClickEventHandler(this.btnAlrezaWebsite_Clicked);
+            this.btnAlrezaWebsite.Clicked += new Formatic.UserInterface.ClickEventHandler(this.btnAlrezaWebsite_Clicked);
             // 
             // ToolsUI
             // 

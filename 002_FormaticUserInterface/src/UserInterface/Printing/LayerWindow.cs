@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Linq;
-using Formatic.UserInterface.ToolBoxActionComponents;
 using VeldetroDataLib1;
 using BraleZa;
 

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Globalization;
 using BraleZa;
-using FormaticUI.UserInterface;
 
 namespace Formatic.UserInterface.UserInterface.Printing
 {
