@@ -864,6 +864,7 @@ namespace Veldetro.PrintingComponent
                         newErrorLog.UniqueID = uid;
 
                         newErrorLog.CRC = (byte)GetValue(ref StatusByte, i + 60, 1);
+                        newErrorLog.RawBytes = StatusByte;
 
                         if (ErrorLogReceived != null)
                             ErrorLogReceived(newErrorLog);

@@ -297,10 +297,12 @@ namespace SolnoLix
         /// <summary>
         /// The job's own thread prints one line a tick (1 ms at the top speed, 25, and slower as
         /// the speed set goes down) and pushes a status every fifth line and
-        /// whenever its buffer runs empty. Foil out or a head error ends the job at once.
+        /// whenever its buffer runs empty. Foil out, a head error or a buffer left empty for a
+        /// second while lines are still due ends the job.
         /// </summary>
         private void PrintLines()
         {
+            DateTime emptySince = DateTime.Now;
             while (true)
             {
                 Thread.Sleep(25 / maxSpeed);
@@ -308,13 +310,17 @@ namespace SolnoLix
                 {
                     if (jobThread != Thread.CurrentThread)
                         return;
-                    if (!PaperPresent || HeadError)
+                    bool starved = queued == 0 && DateTime.Now - emptySince > TimeSpan.FromSeconds(1);
+                    if (starved)
+                        errorWords[8] |= 1 << 14;
+                    if (!PaperPresent || HeadError || starved)
                     {
                         EndJob(false);
                         return;
                     }
                     if (queued == 0)
                         continue;
+                    emptySince = DateTime.Now;
                     queued--;
                     jobPrinted++;
                     y = Math.Min((ushort)(y + 1), MaxY);
@@ -357,7 +363,7 @@ namespace SolnoLix
                 headDownErrors++;
                 errorWords[6] |= 1 << 9;
             }
-            else
+            else if (!PaperPresent)
                 errorWords[6] |= 1 << 6;
             byte[] record = new byte[47];
             BitConverter.GetBytes(powerUps).CopyTo(record, 0);
