@@ -9,18 +9,18 @@ namespace Veldetro.MessageSystem
     /// Shows the tool's message dialogs from a table indexed by message type. It keeps each type's
     /// on/off choice in the application settings and saves it after every dialog that is shown.
     /// </summary>
-    class MessageSystem
+    public class MessageSystemAPI
     {
         /// <summary>
         /// The instance is created on first access, and every later access returns that same
         /// object.
         /// </summary>
-        public static MessageSystem Instance
+        public static MessageSystemAPI Instance
         {
             get
             {
                 if (MsgSys == null)
-                    MsgSys = new MessageSystem();
+                    MsgSys = new MessageSystemAPI();
 
                 return MsgSys;
             }
@@ -627,7 +627,7 @@ namespace Veldetro.MessageSystem
         /// Creates the auto-close timer and the message table. The table is the only source of
         /// titles, texts, buttons and images for every message type.
         /// </summary>
-        public MessageSystem()
+        public MessageSystemAPI()
         {
             msgTimer = new Timer();
             // Entries are looked up as oMessageData[(int)Type], so an entry's position in this
@@ -1453,6 +1453,20 @@ namespace Veldetro.MessageSystem
 					ShowMoreOption = false,
 					MoreDetail = "",
 					ShowServiceRequest = false
+				},
+				new MessageData
+				{
+					Level = MessageLevel.WARNING,
+					Title = "An update is already in progress.",
+					Detail = "Please wait until it has finished and then try again.",
+					Button1Text = "",
+					Button2Text = "OK",
+					Button3Text = "",
+					FlowImage = null,
+					ShowRepeatOption = false,
+					ShowMoreOption = false,
+					MoreDetail = "",
+					ShowServiceRequest = false
 				}
 			};
 
@@ -1475,7 +1489,7 @@ namespace Veldetro.MessageSystem
         /// readonly fixes only the array reference. It is assigned once, in the constructor.
         /// </summary>
         private readonly MessageData[] oMessageData;
-        private static MessageSystem MsgSys = null;
+        private static MessageSystemAPI MsgSys = null;
         /// <summary>
         /// Static, so every instance uses the same lock, just as they all read and write the same
         /// Settings.Default.

@@ -7,6 +7,17 @@ namespace Veldetro.MessageSystem {
 		OK,
 		IGNORE,
 		USERGUIDE,
-		DISABLED
+		DISABLED,
+		// Names the other parts use, each standing for the result of the button it names.
+		ButtonCancel = CANCEL,
+		Cancel = CANCEL,
+		ButtonRetry = OK,
+		RETRY = OK,
+		ButtonContinue = OK,
+		YES = OK,
+		Yes = OK,
+		No = IGNORE,
+		NO = IGNORE,
+		ButtonHelp = USERGUIDE
 	}
 }
