@@ -91,10 +91,10 @@ namespace Alreza.UserInterface
                     // The name can be null on a new template, so an empty string is passed
                     // instead.
                     result = MessageSystemAPI.Instance.DisplayMessage(this, VeldetroMessageTypes.TemplateExitConfirmForEdit, mMainForm.navigatorObj.mTabData.mNewTempData.mName ?? string.Empty);
-                    // In edit mode, Cancel stores the values of the visible step and then lets the
-                    // caller leave. Yes leaves without storing, and any other result keeps the
-                    // user on the page.
-                    if (result == VeldetroMessageResult.Cancel)
+                    // In edit mode, Yes stores the values of the visible step and then lets the
+                    // caller leave. No leaves without storing, and Cancel keeps the user on the
+                    // page.
+                    if (result == VeldetroMessageResult.Yes)
                     {
                         if (pnlControlArea.Controls.Contains(mFrmSelectType))
                         {
@@ -121,7 +121,7 @@ namespace Alreza.UserInterface
                             mFrmConfirmSingleSided.saveValuesOnClosing();
                         }
                     }
-                    else if (result == VeldetroMessageResult.Yes)
+                    else if (result == VeldetroMessageResult.No)
                     {
                         return true;
                     }
@@ -133,9 +133,9 @@ namespace Alreza.UserInterface
                 else
                 {
                     result = MessageSystemAPI.Instance.DisplayMessage(this, VeldetroMessageTypes.TemplateExitConfirmForDefault);
-                    // For a new template, only Cancel keeps the user on the page. Every other
-                    // result lets the caller leave.
-                    if (result == VeldetroMessageResult.Cancel)
+                    // For a new template, only No (the second button, OK) keeps the user on the
+                    // page. Every other result lets the caller leave.
+                    if (result == VeldetroMessageResult.OK)
                     {
                         return false;
                     }
