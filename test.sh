@@ -6,10 +6,13 @@ need=()
 command -v mono >/dev/null || need+=(mono-devel)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
+command -v gcc >/dev/null || need+=(gcc)
 if [ ${#need[@]} -gt 0 ]; then
   sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
   $sudo apt-get update -q && DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -q "${need[@]}"
 fi
+mkdir -p stubs/wininet/bin && gcc -shared -fPIC -O2 -o stubs/wininet/bin/libwininet.so stubs/wininet/wininet.c
+dotnet build stubs/UpdateServer/UpdateServer.csproj -c Release -nologo -v q
 dotnet build tests/FormaticUI.Tests.csproj -c Release -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-MONO_IOMAP=all timeout 1800 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"
+LD_LIBRARY_PATH="$PWD/tests/bin/Release/net48" MONO_IOMAP=all timeout 1800 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"

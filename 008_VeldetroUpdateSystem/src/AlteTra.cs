@@ -14,20 +14,14 @@ using Logging = BraleZa;
 
 namespace Veldetro.UpdateSystem
 {
-     /// <summary>
-     /// Delegate for auto update check event
-     /// </summary>
-     /// <param name="newUpdatesCount">Number of available new updates</param>
-    internal delegate void AutoUpdateCheckEvent(int newUpdatesCount);
-
     /// <summary>
     /// Class for Veldetro updater.
     /// </summary>
-    internal class ClientSystemUpdate
+    internal class UpdateSystemAPI
     {
         #region Static Data Member
 
-        private static ClientSystemUpdate SystemUpdate = null;
+        private static UpdateSystemAPI SystemUpdate = null;
 
         #endregion
 
@@ -82,9 +76,9 @@ namespace Veldetro.UpdateSystem
         #region Constructor and destructors
 
         /// <summary>
-        /// Contructor of ClientSystemUpdate
+        /// Contructor of UpdateSystemAPI
         /// </summary>
-        private ClientSystemUpdate()
+        private UpdateSystemAPI()
         {
             Logging::VeldetroLogger.Instance.AddMessageToLog(Logging::LogType.INFO, "Updater Initialization Step 2.");
             TempFolder = Path.GetTempPath() + @"\VeldeTro_UniPrinter";
@@ -344,13 +338,13 @@ namespace Veldetro.UpdateSystem
         /// <summary>
         /// Property for getting singleton instance
         /// </summary>
-        public static ClientSystemUpdate Instance
+        public static UpdateSystemAPI Instance
         {
             get
             {
                 if (SystemUpdate == null)
                 {
-                    SystemUpdate = new ClientSystemUpdate();
+                    SystemUpdate = new UpdateSystemAPI();
                 }
                 return SystemUpdate;
             }
@@ -475,6 +469,60 @@ namespace Veldetro.UpdateSystem
                     break;
             }
             Logging::VeldetroLogger.Instance.AddMessageToLog(Logging::LogType.INFO, thisMethod);
+        }
+
+        /// <summary>
+        /// Registers a function for the progress events of the check for new updates.
+        /// </summary>
+        /// <param name="FuncObject">Function to call on event</param>
+        public void RegisterForCheckNewUpdateProgressEvents(UpdateProgress FuncObject)
+        {
+            RegisterForEvents(ClientSystemEvents.CHECKFORNEWUPDATEPROGRESS, FuncObject);
+        }
+
+        /// <summary>
+        /// Registers a function for the progress events of the firmware update.
+        /// </summary>
+        /// <param name="FuncObject">Function to call on event</param>
+        public void RegisterForFirmwareUpdateProgressEvents(UpdateProgress FuncObject)
+        {
+            RegisterForEvents(ClientSystemEvents.UPDATEFIRMWAREPROGRESS, FuncObject);
+        }
+
+        /// <summary>
+        /// Registers a function for the progress events of the application update.
+        /// </summary>
+        /// <param name="FuncObject">Function to call on event</param>
+        public void RegisterForApplicationUpdateProgressEvents(UpdateProgress FuncObject)
+        {
+            RegisterForEvents(ClientSystemEvents.UPDATEAPPLICATIONPROGRESS, FuncObject);
+        }
+
+        /// <summary>
+        /// Unregisters a function for the progress events of the check for new updates.
+        /// </summary>
+        /// <param name="FuncObject">Function to call on event</param>
+        public void UnregisterForCheckNewUpdateProgressEvents(UpdateProgress FuncObject)
+        {
+            UnregisterForEvents(ClientSystemEvents.CHECKFORNEWUPDATEPROGRESS, FuncObject);
+        }
+
+        /// <summary>
+        /// Unregisters a function for the progress events of the firmware update.
+        /// </summary>
+        /// <param name="FuncObject">Function to call on event</param>
+        public void UnregisterForFirmwareUpdateProgressEvents(UpdateProgress FuncObject)
+        {
+            UnregisterForEvents(ClientSystemEvents.UPDATEFIRMWAREPROGRESS, FuncObject);
+        }
+
+        /// <summary>
+        /// Unregisters a function for the progress events of the application update.
+        /// </summary>
+        /// <param name="FuncObject">Function to call on event</param>
+        public void UnregisterForApplicationUpdateProgressEvents(UpdateProgress FuncObject)
+        {
+            UnregisterForEvents(ClientSystemEvents.UPDATEAPPLICATIONPROGRESS, FuncObject);
         }
 
         /// <summary>
@@ -867,7 +915,7 @@ namespace Veldetro.UpdateSystem
                 {
                     Directory.Delete(ExtractFolder, true);
                 }
-                zipFile = new ZipFile(downloadedFilePath);
+                zipFile = ZipFile.IsZipFile(downloadedFilePath) ? new ZipFile(downloadedFilePath) : null;
                 if (zipFile != null)
                 {
                     foreach (ZipEntry entry in zipFile.Entries)
@@ -1103,9 +1151,9 @@ namespace Veldetro.UpdateSystem
                     Directory.CreateDirectory(archiveLogFolder);
                 }
                 zipFile.Initialize(archiveLogFolder + @"\VeldetroLog_" + DateTime.Now.ToString("dd_MM_yyyy_HH_mm_ss") + ".zip");
-                if (Directory.Exists(tempLogFolderPath + @"\Veldetro_Logs") == true)
+                if (Directory.Exists(tempLogFolderPath + @"\FOILfastTTPrinter_AppLogs") == true)
                 {
-                    zipFile.AddItem(tempLogFolderPath + @"\Veldetro_Logs");
+                    zipFile.AddItem(tempLogFolderPath + @"\FOILfastTTPrinter_AppLogs");
                 }
                 zipFile.Save();
 
@@ -1115,9 +1163,9 @@ namespace Veldetro.UpdateSystem
 
                 zipFile = new ZipFile();
                 zipFile.Initialize(archiveLogFolder + @"\UniFoilPrinterLog_" + DateTime.Now.ToString("dd_MM_yyyy_HH_mm_ss") + ".zip");
-                if (Directory.Exists(tempLogFolderPath + @"\UniFoilPrinter_Logs") == true)
+                if (Directory.Exists(tempLogFolderPath + @"\FOILfastTTPrinter_Logs") == true)
                 {
-                    zipFile.AddItem(tempLogFolderPath + @"\UniFoilPrinter_Logs");
+                    zipFile.AddItem(tempLogFolderPath + @"\FOILfastTTPrinter_Logs");
                 }
                 zipFile.Save();
 
@@ -1139,16 +1187,16 @@ namespace Veldetro.UpdateSystem
                 {
                     File.Delete(tempLogFolderPath + @"\" + serviceRequest.SoftwareLogFile);
                     File.Delete(tempLogFolderPath + @"\" + serviceRequest.PrinterLogFile);
-                    if (Directory.Exists(tempLogFolderPath + @"\Veldetro_Logs") == true)
+                    if (Directory.Exists(tempLogFolderPath + @"\FOILfastTTPrinter_AppLogs") == true)
                     {
-                        foreach (string file in Directory.GetFiles(tempLogFolderPath + @"\Veldetro_Logs"))
+                        foreach (string file in Directory.GetFiles(tempLogFolderPath + @"\FOILfastTTPrinter_AppLogs"))
                         {
                             File.Delete(file);
                         }
                     }
-                    if (Directory.Exists(tempLogFolderPath + @"\UniFoilPrinter_Logs") == true)
+                    if (Directory.Exists(tempLogFolderPath + @"\FOILfastTTPrinter_Logs") == true)
                     {
-                        foreach (string file in Directory.GetFiles(tempLogFolderPath + @"\UniFoilPrinter_Logs"))
+                        foreach (string file in Directory.GetFiles(tempLogFolderPath + @"\FOILfastTTPrinter_Logs"))
                         {
                             File.Delete(file);
                         }

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 
 
 using Veldetro;
-using Veldetro.LoggingSystem;
 using Veldetro.UpdateSystem.VeldetroUpdateSvcRef;
 
 namespace Veldetro.UpdateSystem

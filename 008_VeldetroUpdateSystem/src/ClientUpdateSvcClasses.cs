@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 
 using Veldetro;
 using Veldetro.UpdateSystem;
-using Veldetro.LoggingSystem;
 
 namespace Veldetro.UpdateSystem
 {

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 
 using Veldetro;
 using Veldetro.UpdateSystem;
-using Veldetro.LoggingSystem;
 
 namespace Veldetro.UpdateSystem
 {
@@ -43,7 +42,13 @@ namespace Veldetro.UpdateSystem
         ///<summary>some internal application error</summary>
         INTERNALAPPLICATIONERROR = 5,
         ///<summary>some internal server side error</summary>
-        INTERNALSERVERERROR = 6
+        INTERNALSERVERERROR = 6,
+        ///<summary>the update service cannot serve the request</summary>
+        SERVICE_UNAVAILABLE = INTERNALSERVERERROR,
+        ///<summary>the update server cannot be reached</summary>
+        NO_INTERNET = SERVERNOTCONNECTED,
+        ///<summary>another update is in progress</summary>
+        BUSY = 7
     }
 
     /// <summary>

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 
 using Veldetro;
 using Veldetro.UpdateSystem;
-using Veldetro.LoggingSystem;
 
 using Veldetro.UpdateSystem.VeldetroUpdateSvcRef;
 

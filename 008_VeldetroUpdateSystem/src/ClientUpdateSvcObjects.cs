@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 
 using Veldetro;
 using Veldetro.UpdateSystem;
-using Veldetro.LoggingSystem;
-using Veldetro.SystemUtility;
 
 using Veldetro.UpdateSystem.VeldetroUpdateSvcRef;
 

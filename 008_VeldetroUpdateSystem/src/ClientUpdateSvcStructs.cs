@@ -9,7 +9,6 @@ using System.IO;
 using System.Data.SqlClient;
 
 using Veldetro;
-using Veldetro.LoggingSystem;
 using Veldetro.UpdateSystem.VeldetroUpdateSvcRef;
 
 namespace Veldetro.UpdateSystem

@@ -76,9 +76,18 @@ namespace Veldetro.UpdateSystem
                     // Only the first wsHttpBinding in the file is used, applied onto a new
                     // WSHttpBinding. Reordering bindings in the config changes which settings
                     // apply.
-                    Binding testBind = new WSHttpBinding();
+                    WSHttpBinding testBind = new WSHttpBinding();
                     BindingsSection b = BindingsSection.GetSection(ConfigFile);
-                    b.WSHttpBinding.ConfiguredBindings[0].ApplyConfiguration(testBind);
+                    try
+                    {
+                        b.WSHttpBinding.ConfiguredBindings[0].ApplyConfiguration(testBind);
+                    }
+                    catch (NotImplementedException)
+                    {
+                        // Mono applies no wsHttpBinding element (nor enforces its size quotas): the
+                        // security mode is copied by hand.
+                        testBind.Security.Mode = b.WSHttpBinding.Bindings[0].Security.Mode;
+                    }
                     // Only the address of the first client endpoint is taken. Its binding and
                     // contract attributes are not read here. A missing section or an empty list
                     // throws and lands in the catch below.
