@@ -39,16 +39,17 @@ namespace FormaticUI.Tests
         }
 
         /// <summary>
-        /// Runs act once, on the first status the printer pushes while it prints (lines queued,
-        /// and few enough for a refill).
+        /// Runs act once while a job prints: on the first status whose queue has grown since the
+        /// last one, so the host has already topped the printer's buffer up.
         /// </summary>
         private static PrinterBackend.AutoResponseEvent WhilePrinting(Action act)
         {
-            int done = 0;
+            int done = 0, last = 0;
             PrinterBackend.AutoResponseEvent handler = delegate(AutoResponse status)
             {
-                if (status.DotLinesInPrinterBuffer > 0 && status.DotLinesInPrinterBuffer <= 20 && Interlocked.Exchange(ref done, 1) == 0)
+                if (last > 0 && status.DotLinesInPrinterBuffer > last && Interlocked.Exchange(ref done, 1) == 0)
                     act();
+                last = status.DotLinesInPrinterBuffer;
             };
             PrinterBackend.Instance.AutoResponseReceived += handler;
             return handler;
@@ -71,6 +72,7 @@ namespace FormaticUI.Tests
             UsbCommunicationErrorDelegate onError = told.Add;
             PrinterBackend.Instance.USBDeviceDetectionEvent += onDetection;
             PrinterBackend.Instance.UsbCommunicationError += onError;
+            int logLength = GeneralLog().Length;
             try
             {
                 device.Attached = false;
@@ -84,19 +86,19 @@ namespace FormaticUI.Tests
                 Assert.True(detected.WaitOne(10000));
                 Assert.Equal(new[] { false, true }, seen);
                 Assert.True(Printer.Instance.Connected);
-                Assert.Contains("Number of PowerUps=" + (powerUps + 1) + ",", GeneralLog());
+                Assert.Contains("Number of PowerUps=" + (powerUps + 1) + ",", GeneralLog().Substring(logLength));
                 Assert.Equal((ushort)UnitConverterAPI.mmToDots(705), Printer.Instance.cmdRequestParameter(RequestParameters.XPosition));
                 Assert.True(Printer.Instance.cmdRequestStatus().AutoStatus1.HeadPositionUp);
             }
             finally
             {
-                PrinterBackend.Instance.USBDeviceDetectionEvent -= onDetection;
-                PrinterBackend.Instance.UsbCommunicationError -= onError;
                 if (!device.Attached)
                 {
                     device.Attached = true;
                     detected.WaitOne(10000);
                 }
+                PrinterBackend.Instance.USBDeviceDetectionEvent -= onDetection;
+                PrinterBackend.Instance.UsbCommunicationError -= onError;
             }
         }
 
@@ -231,7 +233,13 @@ namespace FormaticUI.Tests
             PrinterBackend.AutoResponseEvent trigger = WhilePrinting(delegate { device.HeadError = true; });
             try
             {
-                Assert.False(Printer.Instance.generatePrint(Job(400)));
+                // The job runs on this thread, so the dialog's modal loop runs the user's timer.
+                using (DialogUser user = new DialogUser("OK"))
+                {
+                    Assert.False(Printer.Instance.generatePrint(Job(400)));
+                    Assert.Equal(1, user.FormsSeen);
+                    Assert.Contains("Printer head error|PRINTER HEAD ERROR", user.Shown);
+                }
             }
             finally
             {

@@ -16,7 +16,7 @@ namespace SolnoLix
         internal readonly object Sync = new object();
         internal readonly Queue<byte[]> Replies = new Queue<byte[]>();
 
-                private const int BytesPerLine = 96;
+        private const int BytesPerLine = 96;
         private const ushort MaxX = 8500, MaxY = 4370, HomeX = 8326, HomeY = 4192, EdgeStep = 118;
         private const ushort SurfaceDepth = 400;
         private const byte MajorVersion = 3, MinorVersion = 15, HeadSizeMm = 65, HeadTemperature = 25;
@@ -62,6 +62,7 @@ namespace SolnoLix
                         return;
                     attached = value;
                     jobThread = null;
+                    jobLines = jobReceived = queued = 0;
                     Replies.Clear();
                     firmwareLines = -1;
                     if (value)
