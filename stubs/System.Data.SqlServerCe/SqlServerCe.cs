@@ -26,7 +26,9 @@ namespace System.Data.SqlServerCe
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
             string file = ((string)builder["Data Source"]).Replace('\\', Path.DirectorySeparatorChar);
-            mConnection = new SqliteConnection("Data Source=" + file + ";FailIfMissing=True");
+            // Enlist=False: after a failed call Mono's WCF client leaves an ambient
+            // System.Transactions transaction behind; a connection enlisted in it never commits.
+            mConnection = new SqliteConnection("Data Source=" + file + ";FailIfMissing=True;Enlist=False");
         }
 
         public ConnectionState State
