@@ -68,10 +68,6 @@ namespace Formatic.UserInterface
         private FontFamily mFontFamily;
         private int mFontSize;
         private FontStyle mFontStyle;
-        /// <summary>
-        /// Style bits toggled since the last UpdateStyle; only these are applied.
-        /// </summary>
-        private FontStyle mPendingStyleMask;
         private bool mInverted;
         private bool mVariable;
         private bool mEditMode;
@@ -250,6 +246,7 @@ namespace Formatic.UserInterface
                 textBrush = Brushes.White;
             }
             // Print gets whole dots only.
+            TextRenderingHint hint = g.TextRenderingHint;
             g.TextRenderingHint = trgt == PRINTING_TARGET.Print ? TextRenderingHint.SingleBitPerPixel : TextRenderingHint.AntiAlias;
             Brush highlight = new SolidBrush(Color.FromArgb(100, 51, 153, 255));
             validateCaret();
@@ -278,6 +275,7 @@ namespace Formatic.UserInterface
                 }
             }
             g.Clip = clip;
+            g.TextRenderingHint = hint;
 
             if (mVariable && trgt == PRINTING_TARGET.Designer)
             {
@@ -593,8 +591,8 @@ namespace Formatic.UserInterface
         }
 
         /// <summary>
-        /// The toggles change the style for typing; UpdateStyle then gives the toggled bits to the
-        /// selection, or to the whole text outside edit mode.
+        /// Each toggle flips its bit in the style for typing and gives that bit to the selection, or
+        /// to the whole text outside edit mode.
         /// </summary>
         internal void toggleBold()
         {
@@ -611,11 +609,12 @@ namespace Formatic.UserInterface
             toggleStyle(FontStyle.Underline);
         }
 
+        /// <summary>
+        /// Gives the whole style for typing to the selection, or to the whole text outside edit mode.
+        /// </summary>
         internal void UpdateStyle()
         {
-            FontStyle mask = mPendingStyleMask;
-            mPendingStyleMask = 0;
-            forEachTargetCharacter(delegate(ref TextDetails d) { d.selectedFontStyle = (d.selectedFontStyle & ~mask) | (mFontStyle & mask); });
+            forEachTargetCharacter(delegate(ref TextDetails d) { d.selectedFontStyle = mFontStyle; });
         }
 
         internal FontStyle getFontStyle()
@@ -625,7 +624,6 @@ namespace Formatic.UserInterface
 
         internal void setFontStyle(FontStyle style)
         {
-            mPendingStyleMask = FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout;
             mFontStyle = style;
             UpdateStyle();
         }
@@ -980,7 +978,7 @@ namespace Formatic.UserInterface
         private void toggleStyle(FontStyle bit)
         {
             mFontStyle ^= bit;
-            mPendingStyleMask ^= bit;
+            forEachTargetCharacter(delegate(ref TextDetails d) { d.selectedFontStyle = (d.selectedFontStyle & ~bit) | (mFontStyle & bit); });
         }
 
         private void deleteSelection()
@@ -1066,7 +1064,6 @@ namespace Formatic.UserInterface
                 mFontFamily = chars[position].selectedFont;
                 mFontSize = chars[position].selectedFontSize;
                 mFontStyle = chars[position].selectedFontStyle;
-                mPendingStyleMask = 0;
             }
         }
         #endregion
