@@ -77,6 +77,10 @@ namespace Formatic.UserInterface
         private int mAnchorLine = -1;
         private int mAnchorPosition;
         private Rectangle mLayoutBeforeExtension;
+        /// <summary>
+        /// The lines the last replaceAllText took away.
+        /// </summary>
+        private List<TextLineDetails> mReplacedLines;
 
         private const float mDotsPerPoint = 300f / 72f;
         /// <summary>
@@ -374,14 +378,19 @@ namespace Formatic.UserInterface
         /// </summary>
         internal string getText()
         {
+            return getText(textLineData);
+        }
+
+        private static string getText(List<TextLineDetails> lines)
+        {
             string text = "";
-            for (int l = 0; l < textLineData.Count; l++)
+            for (int l = 0; l < lines.Count; l++)
             {
                 if (l > 0)
                 {
                     text += "\r\n";
                 }
-                foreach (TextDetails d in textLineData[l].textData)
+                foreach (TextDetails d in lines[l].textData)
                 {
                     text += d.textchar;
                 }
@@ -390,15 +399,27 @@ namespace Formatic.UserInterface
         }
 
         /// <summary>
-        /// Replaces the whole text. The n-th character takes the font of the n-th old one (the last
-        /// old one's beyond it) and the n-th line the alignment of the n-th old line, so putting the
-        /// old text back restores it. The caret goes to the end.
+        /// Replaces the whole text, as a data row does. The n-th character takes the font of the n-th
+        /// old one (the last old one's beyond it) and the n-th line the alignment of the n-th old
+        /// line. Putting back the text the last call took away brings its lines back as they were.
+        /// The caret goes to the end.
         /// </summary>
         internal void replaceAllText(string text)
         {
+            List<TextLineDetails> replaced = textLineData;
+            mAnchorLine = -1;
+            if (mReplacedLines != null && getText(mReplacedLines) == text)
+            {
+                textLineData = mReplacedLines;
+                mReplacedLines = replaced;
+                linePosition = textLineData.Count - 1;
+                cursorPosition = textLineData[linePosition].textData.Count;
+                return;
+            }
+            mReplacedLines = replaced;
             List<TextDetails> fonts = new List<TextDetails>();
             List<StringAlignment> alignments = new List<StringAlignment>();
-            foreach (TextLineDetails line in textLineData)
+            foreach (TextLineDetails line in replaced)
             {
                 fonts.AddRange(line.textData);
                 alignments.Add(line.textAlignment);
@@ -407,7 +428,6 @@ namespace Formatic.UserInterface
             textLineData.Add(newLine(alignments[0]));
             linePosition = 0;
             cursorPosition = 0;
-            mAnchorLine = -1;
             int k = 0;
             for (int i = 0; i < text.Length; i++)
             {
