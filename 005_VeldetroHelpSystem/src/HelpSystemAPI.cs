@@ -61,6 +61,8 @@ namespace Veldetro.HelpSystem
         UHT_PRINTATTRIBMATERIAL     = 38,
         UHT_DEFAULTTEMPLATESPECS    = 39,
         UHT_FACTORYSETSTEELBOOKS    = 40,
+
+        Welcome                     = 41,   //First page of the help tab: the guide's Title page
     };
 
     #endregion  //HELP TOPICS ENUM
