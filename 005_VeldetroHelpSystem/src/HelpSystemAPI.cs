@@ -67,27 +67,24 @@ namespace Veldetro.HelpSystem
 
     #endregion  //HELP TOPICS ENUM
     /// <summary>
-    /// Builds "ms-its:" links into the compiled user guide and fills tree views from the guide's
-    /// .hhc contents file and .hhk index file in the Help folder under the program directory.
+    /// Builds links to the user guide's pages and fills tree views from the guide's .hhc contents
+    /// file and .hhk index file, all in the Help folder under the program directory.
     /// </summary>
     public class HelpSystemAPI
     {        
         #region CONSTANTS
-        private string HelpPathPrefix = @"ms-its:";
+        private string HelpPathPrefix = @"";
 
         /// <summary>
         /// BaseDirectory ends with a separator, so this becomes "&lt;program folder&gt;\Help\".
         /// </summary>
         private string HelpBasePath = (AppDomain.CurrentDomain.BaseDirectory + @"Help\");
 
-        private string HelpFileName = "User_Guide_for_UniPrinter.chm";
+        private string HelpFileName = "";
         private string TocFileName = "UnbindHelp_TOC.hhc";
         private string IndexFileName = "VeldetroHelp_Index.hhk";
 
-        /// <summary>
-        /// Separates the .chm file path from the page path inside it in an ms-its link.
-        /// </summary>
-        private string HelpPathSuffix = @"::/";
+        private string HelpPathSuffix = @"";
 
         //Parsing tags for toc and index files.
         private string StartHead = @"<UL>";
@@ -128,8 +125,7 @@ namespace Veldetro.HelpSystem
 
         public string GetHelpPath(VeldetroHelpTopic Topic)
         {
-            // For UHT_FAQ this gives "ms-its:<program
-            // folder>\Help\User_Guide_for_UniPrinter.chm::/HelpFiles\Faq.htm".
+            // For UHT_FAQ this gives "<program folder>\Help\HelpFiles\Faq.htm".
             return (HelpPathPrefix+HelpBasePath+HelpFileName+HelpPathSuffix+GetTopic(Topic));
         }
 
@@ -406,7 +402,7 @@ namespace Veldetro.HelpSystem
 
         #region PRIVATE METHODS
         /// <summary>
-        /// Maps a topic to its page path inside the .chm, for example UHT_TOOLS gives
+        /// Maps a topic to its page path in the Help folder, for example UHT_TOOLS gives
         /// "HelpFiles\Tools.htm".
         /// </summary>
         private string GetTopic(VeldetroHelpTopic Topic)
