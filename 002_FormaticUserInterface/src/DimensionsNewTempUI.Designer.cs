@@ -8,6 +8,8 @@ namespace Formatic.UserInterface
         {
             this.txtBackWidth = new System.Windows.Forms.TextBox();
             this.txtSpineWidth = new System.Windows.Forms.TextBox();
+            this.lblBackWidth = new System.Windows.Forms.Label();
+            this.lblSpineWidth = new System.Windows.Forms.Label();
             this.pnlImage.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -31,11 +33,30 @@ namespace Formatic.UserInterface
             // 
             // pnlImage
             // 
+            this.pnlImage.Controls.Add(this.lblBackWidth);
+            this.pnlImage.Controls.Add(this.lblSpineWidth);
             this.pnlImage.Controls.Add(this.txtBackWidth);
             this.pnlImage.Controls.Add(this.txtSpineWidth);
             // 
+            // lblBackWidth
+            // 
+            this.lblBackWidth.AutoSize = true;
+            this.lblBackWidth.Location = new System.Drawing.Point(218, 326);
+            this.lblBackWidth.Name = "lblBackWidth";
+            this.lblBackWidth.TabIndex = 22;
+            this.lblBackWidth.Text = "Back";
+            // 
+            // lblSpineWidth
+            // 
+            this.lblSpineWidth.AutoSize = true;
+            this.lblSpineWidth.Location = new System.Drawing.Point(323, 344);
+            this.lblSpineWidth.Name = "lblSpineWidth";
+            this.lblSpineWidth.TabIndex = 23;
+            this.lblSpineWidth.Text = "Spine";
+            // 
             // DimensionsNewTempUI
             // 
+            this.lblFrontWidth.Text = "Front";
             this.Name = "DimensionsNewTempUI";
             this.pnlImage.ResumeLayout(false);
             this.pnlImage.PerformLayout();
@@ -44,6 +65,8 @@ namespace Formatic.UserInterface
 
         #endregion
 
+        private System.Windows.Forms.Label lblBackWidth;
+        private System.Windows.Forms.Label lblSpineWidth;
         private System.Windows.Forms.TextBox txtBackWidth;
         private System.Windows.Forms.TextBox txtSpineWidth;
     }

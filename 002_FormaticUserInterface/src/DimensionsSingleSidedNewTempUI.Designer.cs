@@ -23,6 +23,8 @@ namespace Formatic.UserInterface
             this.btnBack = new System.Windows.Forms.Button();
             this.btnNext = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
+            this.lblLength = new System.Windows.Forms.Label();
+            this.lblFrontWidth = new System.Windows.Forms.Label();
             this.pnlImage.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -30,6 +32,8 @@ namespace Formatic.UserInterface
             // 
             this.pnlImage.BackColor = System.Drawing.Color.White;
             this.pnlImage.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.pnlImage.Controls.Add(this.lblLength);
+            this.pnlImage.Controls.Add(this.lblFrontWidth);
             this.pnlImage.Controls.Add(this.txtLength);
             this.pnlImage.Controls.Add(this.txtFrontWidth);
             this.pnlImage.Controls.Add(this.btnBack);
@@ -88,6 +92,22 @@ namespace Formatic.UserInterface
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
+            // lblLength
+            // 
+            this.lblLength.AutoSize = true;
+            this.lblLength.Location = new System.Drawing.Point(95, 167);
+            this.lblLength.Name = "lblLength";
+            this.lblLength.TabIndex = 20;
+            this.lblLength.Text = "Length";
+            // 
+            // lblFrontWidth
+            // 
+            this.lblFrontWidth.AutoSize = true;
+            this.lblFrontWidth.Location = new System.Drawing.Point(432, 326);
+            this.lblFrontWidth.Name = "lblFrontWidth";
+            this.lblFrontWidth.TabIndex = 21;
+            this.lblFrontWidth.Text = "Width";
+            // 
             // DimensionsSingleSidedNewTempUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -103,6 +123,8 @@ namespace Formatic.UserInterface
 
         #endregion
 
+        private System.Windows.Forms.Label lblLength;
+        protected System.Windows.Forms.Label lblFrontWidth;
         internal System.Windows.Forms.Panel pnlImage;
         internal System.Windows.Forms.TextBox txtLength;
         internal System.Windows.Forms.TextBox txtFrontWidth;

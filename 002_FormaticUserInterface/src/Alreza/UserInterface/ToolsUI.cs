@@ -283,9 +283,9 @@ namespace Alreza.UserInterface
             }
 
             VeldetroMessageResult result;
-            // Only an explicit No aborts. Any other result starts a new template.
+            // Only Cancel aborts. Continue starts a new template.
             result = MessageSystemAPI.Instance.DisplayMessage(this, VeldetroMessageTypes.NewTemplateConfirm);
-            if (result == VeldetroMessageResult.No)
+            if (result == VeldetroMessageResult.Cancel)
             {
                 return;
             }
