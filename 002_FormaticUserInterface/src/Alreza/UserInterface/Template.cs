@@ -454,7 +454,35 @@ namespace Alreza.UserInterface
         }
 
         /// <summary>
-        /// Inserts one new Template row copied from templateName under a numbered "(Copy n)" name.
+        /// Inserts a copy of each row of the table whose key column holds name, under newName.
+        /// </summary>
+        private static void CopyRows(SqlCeConnection con, string table, string key, string name, string newName)
+        {
+            SqlCeCommand read = new SqlCeCommand();
+            read.Connection = con;
+            read.CommandText = "SELECT * FROM " + table + " WHERE " + key + "=@name";
+            read.Parameters.AddWithValue("@name", name);
+            SqlCeDataReader rdr = read.ExecuteReader();
+            while (rdr.Read())
+            {
+                SqlCeCommand insert = new SqlCeCommand();
+                insert.Connection = con;
+                string columns = "", values = "";
+                for (int i = 0; i < rdr.FieldCount; i++)
+                {
+                    columns += (i == 0 ? "" : ", ") + rdr.GetName(i);
+                    values += (i == 0 ? "" : ", ") + "@p" + i;
+                    insert.Parameters.AddWithValue("@p" + i, rdr.GetName(i) == key ? newName : rdr.GetValue(i));
+                }
+                insert.CommandText = "INSERT INTO " + table + " (" + columns + ") VALUES (" + values + ")";
+                insert.ExecuteNonQuery();
+            }
+            rdr.Close();
+        }
+
+        /// <summary>
+        /// Inserts one new Template row copied from templateName under a numbered "(Copy n)" name,
+        /// with the rows of its sizes and windows.
         /// If no row has that name, nothing is inserted and no message is shown.
         /// </summary>
         internal static void PasteTemplate(string templateName)
@@ -559,6 +587,12 @@ namespace Alreza.UserInterface
                 {
                     System.Windows.Forms.MessageBox.Show("Failed to create new template entry.");
                     return;
+                }
+
+                // The copy takes the sizes and the windows of the original too.
+                foreach (string table in new[] { "Template1A", "Template1B", "Template2A", "Windows" })
+                {
+                    CopyRows(con1, table, table == "Windows" ? "TemplateName" : "Name", templateName, TEMPLATE_NAME);
                 }
             }
 
