@@ -89,9 +89,15 @@ namespace Formatic.UserInterface
             dgvData.Columns.Clear();
         }
 
+        /// <summary>
+        /// Adds a column for the field unless the grid has one.
+        /// </summary>
         internal void InsertGridColumn(string name)
         {
-            dgvData.Columns.Add(name, name);
+            if (!dgvData.Columns.Contains(name))
+            {
+                dgvData.Columns.Add(name, name);
+            }
         }
 
         internal void RemoveGridColumn(string name)

@@ -31,7 +31,6 @@ namespace Formatic.UserInterface
             this.btnAddPrintArea = new System.Windows.Forms.ToolStripButton();
             this.sep3 = new System.Windows.Forms.ToolStripSeparator();
             this.editLayers = new System.Windows.Forms.ToolStripButton();
-            this.btnMaterials = new System.Windows.Forms.ToolStripButton();
             this.btnDatabase = new System.Windows.Forms.ToolStripButton();
             this.btnPreview = new System.Windows.Forms.ToolStripButton();
             this.btnPrint = new System.Windows.Forms.ToolStripButton();
@@ -42,34 +41,32 @@ namespace Formatic.UserInterface
             this.mnuAlignMiddle = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAlignBottom = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAlignMiddleCenter = new System.Windows.Forms.ToolStripMenuItem();
-            this.cbFontFamilies = new System.Windows.Forms.ToolStripComboBox();
-            this.cbFontSizes = new System.Windows.Forms.ToolStripComboBox();
-            this.btnBold = new System.Windows.Forms.ToolStripButton();
-            this.btnItalic = new System.Windows.Forms.ToolStripButton();
-            this.btnUnderline = new System.Windows.Forms.ToolStripButton();
-            this.sep4 = new System.Windows.Forms.ToolStripSeparator();
-            this.btnAlignLeft = new System.Windows.Forms.ToolStripButton();
-            this.btnAlignCenter = new System.Windows.Forms.ToolStripButton();
-            this.btnAlignRight = new System.Windows.Forms.ToolStripButton();
-            this.lblXCoordinateName = new System.Windows.Forms.ToolStripLabel();
-            this.txtXCoordinate = new System.Windows.Forms.ToolStripTextBox();
-            this.lblXUnit = new System.Windows.Forms.ToolStripLabel();
-            this.lblYCoordinateName = new System.Windows.Forms.ToolStripLabel();
-            this.txtYCoordinate = new System.Windows.Forms.ToolStripTextBox();
-            this.lblYUnit = new System.Windows.Forms.ToolStripLabel();
-            this.lblWidthName = new System.Windows.Forms.ToolStripLabel();
-            this.txtWidth = new System.Windows.Forms.ToolStripTextBox();
-            this.lblWidthUnit = new System.Windows.Forms.ToolStripLabel();
-            this.lblHeightName = new System.Windows.Forms.ToolStripLabel();
-            this.txtHeight = new System.Windows.Forms.ToolStripTextBox();
-            this.lblHeightUnit = new System.Windows.Forms.ToolStripLabel();
-            this.lblAngleName = new System.Windows.Forms.ToolStripLabel();
-            this.txtAngle = new System.Windows.Forms.ToolStripTextBox();
-            this.sep5 = new System.Windows.Forms.ToolStripSeparator();
-            this.lblMouseLocation = new System.Windows.Forms.ToolStripLabel();
+            this.cbFontFamilies = new System.Windows.Forms.ComboBox();
+            this.cbFontSizes = new System.Windows.Forms.ComboBox();
+            this.btnBold = new System.Windows.Forms.CheckBox();
+            this.btnItalic = new System.Windows.Forms.CheckBox();
+            this.btnUnderline = new System.Windows.Forms.CheckBox();
+            this.btnAlignLeft = new System.Windows.Forms.CheckBox();
+            this.btnAlignCenter = new System.Windows.Forms.CheckBox();
+            this.btnAlignRight = new System.Windows.Forms.CheckBox();
+            this.lblXCoordinateName = new System.Windows.Forms.Label();
+            this.txtXCoordinate = new System.Windows.Forms.TextBox();
+            this.lblXUnit = new System.Windows.Forms.Label();
+            this.lblYCoordinateName = new System.Windows.Forms.Label();
+            this.txtYCoordinate = new System.Windows.Forms.TextBox();
+            this.lblYUnit = new System.Windows.Forms.Label();
+            this.lblWidthName = new System.Windows.Forms.Label();
+            this.txtWidth = new System.Windows.Forms.TextBox();
+            this.lblWidthUnit = new System.Windows.Forms.Label();
+            this.lblHeightName = new System.Windows.Forms.Label();
+            this.txtHeight = new System.Windows.Forms.TextBox();
+            this.lblHeightUnit = new System.Windows.Forms.Label();
+            this.lblAngleName = new System.Windows.Forms.Label();
+            this.txtAngle = new System.Windows.Forms.TextBox();
+            this.lblMouseLocation = new System.Windows.Forms.Label();
             this.toolStripMain = new System.Windows.Forms.ToolStrip();
-            this.barToolbarTextFont = new System.Windows.Forms.ToolStrip();
-            this.barToolbarPosition = new System.Windows.Forms.ToolStrip();
+            this.barToolbarTextFont = new System.Windows.Forms.FlowLayoutPanel();
+            this.barToolbarPosition = new System.Windows.Forms.FlowLayoutPanel();
             this.pnlWork = new System.Windows.Forms.Panel();
             this.pnlDesignArea = new System.Windows.Forms.Panel();
             this.hScrollDesign = new System.Windows.Forms.HScrollBar();
@@ -91,35 +88,58 @@ namespace Formatic.UserInterface
             // 
             // toolStripMain
             // 
-            this.toolStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.btnSave, this.btnSaveAs, this.sep1, this.btnUndo, this.btnCopy, this.btnPaste, this.btnDelete, this.sep2, this.btnSelect, this.btnAddText, this.btnAddImage, this.btnRotate, this.mnuAlign, this.btnAddPrintArea, this.sep3, this.editLayers, this.btnMaterials, this.btnDatabase, this.btnPreview, this.btnPrint });
-            this.toolStripMain.Name = "toolStripMain";
             this.toolStripMain.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.btnSave, this.btnSaveAs, this.sep1, this.btnUndo, this.btnCopy, this.btnPaste, this.btnDelete, this.sep2, this.btnSelect, this.btnAddText, this.btnAddImage, this.btnRotate, this.mnuAlign, this.btnAddPrintArea, this.sep3, this.editLayers, this.btnDatabase, this.btnPreview, this.btnPrint });
+            this.toolStripMain.Name = "toolStripMain";
             // 
             // barToolbarTextFont
             // 
-            this.barToolbarTextFont.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.cbFontFamilies, this.cbFontSizes, this.btnBold, this.btnItalic, this.btnUnderline, this.sep4, this.btnAlignLeft, this.btnAlignCenter, this.btnAlignRight });
+            this.barToolbarTextFont.AutoSize = true;
+            this.barToolbarTextFont.Controls.Add(this.cbFontFamilies);
+            this.barToolbarTextFont.Controls.Add(this.cbFontSizes);
+            this.barToolbarTextFont.Controls.Add(this.btnBold);
+            this.barToolbarTextFont.Controls.Add(this.btnItalic);
+            this.barToolbarTextFont.Controls.Add(this.btnUnderline);
+            this.barToolbarTextFont.Controls.Add(this.btnAlignLeft);
+            this.barToolbarTextFont.Controls.Add(this.btnAlignCenter);
+            this.barToolbarTextFont.Controls.Add(this.btnAlignRight);
+            this.barToolbarTextFont.Dock = System.Windows.Forms.DockStyle.Top;
             this.barToolbarTextFont.Name = "barToolbarTextFont";
-            this.barToolbarTextFont.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.barToolbarTextFont.Visible = false;
             // 
             // barToolbarPosition
             // 
-            this.barToolbarPosition.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.lblXCoordinateName, this.txtXCoordinate, this.lblXUnit, this.lblYCoordinateName, this.txtYCoordinate, this.lblYUnit, this.lblWidthName, this.txtWidth, this.lblWidthUnit, this.lblHeightName, this.txtHeight, this.lblHeightUnit, this.lblAngleName, this.txtAngle, this.sep5, this.lblMouseLocation });
+            this.barToolbarPosition.AutoSize = true;
+            this.barToolbarPosition.Controls.Add(this.lblXCoordinateName);
+            this.barToolbarPosition.Controls.Add(this.txtXCoordinate);
+            this.barToolbarPosition.Controls.Add(this.lblXUnit);
+            this.barToolbarPosition.Controls.Add(this.lblYCoordinateName);
+            this.barToolbarPosition.Controls.Add(this.txtYCoordinate);
+            this.barToolbarPosition.Controls.Add(this.lblYUnit);
+            this.barToolbarPosition.Controls.Add(this.lblWidthName);
+            this.barToolbarPosition.Controls.Add(this.txtWidth);
+            this.barToolbarPosition.Controls.Add(this.lblWidthUnit);
+            this.barToolbarPosition.Controls.Add(this.lblHeightName);
+            this.barToolbarPosition.Controls.Add(this.txtHeight);
+            this.barToolbarPosition.Controls.Add(this.lblHeightUnit);
+            this.barToolbarPosition.Controls.Add(this.lblAngleName);
+            this.barToolbarPosition.Controls.Add(this.txtAngle);
+            this.barToolbarPosition.Controls.Add(this.lblMouseLocation);
+            this.barToolbarPosition.Dock = System.Windows.Forms.DockStyle.Top;
             this.barToolbarPosition.Name = "barToolbarPosition";
-            this.barToolbarPosition.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             // 
             // btnSave
             // 
+            this.btnSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnSave.Name = "btnSave";
             this.btnSave.Text = "Save";
-            this.btnSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // btnSaveAs
             // 
+            this.btnSaveAs.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnSaveAs.Name = "btnSaveAs";
             this.btnSaveAs.Text = "Save As";
-            this.btnSaveAs.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnSaveAs.Click += new System.EventHandler(this.btnSaveAs_Click);
             // 
             // sep1
@@ -128,30 +148,30 @@ namespace Formatic.UserInterface
             // 
             // btnUndo
             // 
+            this.btnUndo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnUndo.Name = "btnUndo";
             this.btnUndo.Text = "Undo";
-            this.btnUndo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnUndo.Click += new System.EventHandler(this.btnUndo_Click);
             // 
             // btnCopy
             // 
+            this.btnCopy.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnCopy.Name = "btnCopy";
             this.btnCopy.Text = "Copy";
-            this.btnCopy.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnCopy.Click += new System.EventHandler(this.btnCopy_Click);
             // 
             // btnPaste
             // 
+            this.btnPaste.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnPaste.Name = "btnPaste";
             this.btnPaste.Text = "Paste";
-            this.btnPaste.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnPaste.Click += new System.EventHandler(this.btnPaste_Click);
             // 
             // btnDelete
             // 
+            this.btnDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.Text = "Delete";
-            this.btnDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
             // sep2
@@ -160,44 +180,44 @@ namespace Formatic.UserInterface
             // 
             // btnSelect
             // 
+            this.btnSelect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnSelect.Name = "btnSelect";
             this.btnSelect.Text = "Select";
-            this.btnSelect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnSelect.Click += new System.EventHandler(this.btnSelect_Click);
             // 
             // btnAddText
             // 
+            this.btnAddText.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAddText.Name = "btnAddText";
             this.btnAddText.Text = "Text";
-            this.btnAddText.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAddText.Click += new System.EventHandler(this.btnAddText_Click);
             // 
             // btnAddImage
             // 
+            this.btnAddImage.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAddImage.Name = "btnAddImage";
             this.btnAddImage.Text = "Image";
-            this.btnAddImage.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAddImage.Click += new System.EventHandler(this.btnAddImage_Click);
             // 
             // btnRotate
             // 
+            this.btnRotate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnRotate.Name = "btnRotate";
             this.btnRotate.Text = "Rotate";
-            this.btnRotate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnRotate.Click += new System.EventHandler(this.btnRotate_Click);
             // 
             // mnuAlign
             // 
+            this.mnuAlign.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuAlignLeft, this.mnuAlignCenter, this.mnuAlignRight, this.mnuAlignTop, this.mnuAlignMiddle, this.mnuAlignBottom, this.mnuAlignMiddleCenter });
             this.mnuAlign.Name = "mnuAlign";
             this.mnuAlign.Text = "Align";
-            this.mnuAlign.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuAlignLeft, this.mnuAlignCenter, this.mnuAlignRight, this.mnuAlignTop, this.mnuAlignMiddle, this.mnuAlignBottom, this.mnuAlignMiddleCenter });
             this.mnuAlign.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.alignMenu_DropDownItemClicked);
             // 
             // btnAddPrintArea
             // 
+            this.btnAddPrintArea.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAddPrintArea.Name = "btnAddPrintArea";
             this.btnAddPrintArea.Text = "Print area";
-            this.btnAddPrintArea.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAddPrintArea.Click += new System.EventHandler(this.btnAddPrintArea_Click);
             // 
             // sep3
@@ -206,38 +226,31 @@ namespace Formatic.UserInterface
             // 
             // editLayers
             // 
+            this.editLayers.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.editLayers.Name = "editLayers";
             this.editLayers.Text = "Layers";
-            this.editLayers.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.editLayers.CheckOnClick = true;
             this.editLayers.Click += new System.EventHandler(this.editLayers_Click);
             // 
-            // btnMaterials
-            // 
-            this.btnMaterials.Name = "btnMaterials";
-            this.btnMaterials.Text = "Material settings";
-            this.btnMaterials.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.btnMaterials.Click += new System.EventHandler(this.btnMaterials_Click);
-            // 
             // btnDatabase
             // 
+            this.btnDatabase.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnDatabase.Name = "btnDatabase";
             this.btnDatabase.Text = "Database";
-            this.btnDatabase.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnDatabase.Click += new System.EventHandler(this.btnDatabase_Click);
             // 
             // btnPreview
             // 
+            this.btnPreview.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnPreview.Name = "btnPreview";
             this.btnPreview.Text = "Preview";
-            this.btnPreview.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnPreview.Click += new System.EventHandler(this.btnPreview_Click);
             // 
             // btnPrint
             // 
+            this.btnPrint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Text = "Print";
-            this.btnPrint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             // 
             // mnuAlignLeft
@@ -277,150 +290,169 @@ namespace Formatic.UserInterface
             // 
             // cbFontFamilies
             // 
-            this.cbFontFamilies.Name = "cbFontFamilies";
             this.cbFontFamilies.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbFontFamilies.Size = new System.Drawing.Size(160, 23);
-            this.cbFontFamilies.ComboBox.SelectionChangeCommitted += new System.EventHandler(this.cbFontFamilies_SelectionChangeCommitted);
+            this.cbFontFamilies.Name = "cbFontFamilies";
+            this.cbFontFamilies.Size = new System.Drawing.Size(180, 21);
+            this.cbFontFamilies.SelectionChangeCommitted += new System.EventHandler(this.cbFontFamilies_SelectionChangeCommitted);
             // 
             // cbFontSizes
             // 
-            this.cbFontSizes.Name = "cbFontSizes";
             this.cbFontSizes.Items.AddRange(new object[] { "8", "10", "12", "14", "16", "18", "20", "24", "28", "36", "48", "72", "96" });
-            this.cbFontSizes.Size = new System.Drawing.Size(50, 23);
-            this.cbFontSizes.ComboBox.SelectionChangeCommitted += new System.EventHandler(this.cbFontSizes_SelectionChangeCommitted);
+            this.cbFontSizes.Name = "cbFontSizes";
+            this.cbFontSizes.Size = new System.Drawing.Size(55, 21);
+            this.cbFontSizes.SelectionChangeCommitted += new System.EventHandler(this.cbFontSizes_SelectionChangeCommitted);
             this.cbFontSizes.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cbFontSizes_KeyDown);
             // 
             // btnBold
             // 
+            this.btnBold.Appearance = System.Windows.Forms.Appearance.Button;
+            this.btnBold.AutoSize = true;
             this.btnBold.Name = "btnBold";
             this.btnBold.Text = "B";
-            this.btnBold.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.btnBold.CheckOnClick = true;
             this.btnBold.Click += new System.EventHandler(this.btnBold_Click);
             // 
             // btnItalic
             // 
+            this.btnItalic.Appearance = System.Windows.Forms.Appearance.Button;
+            this.btnItalic.AutoSize = true;
             this.btnItalic.Name = "btnItalic";
             this.btnItalic.Text = "I";
-            this.btnItalic.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.btnItalic.CheckOnClick = true;
             this.btnItalic.Click += new System.EventHandler(this.btnItalic_Click);
             // 
             // btnUnderline
             // 
+            this.btnUnderline.Appearance = System.Windows.Forms.Appearance.Button;
+            this.btnUnderline.AutoSize = true;
             this.btnUnderline.Name = "btnUnderline";
             this.btnUnderline.Text = "U";
-            this.btnUnderline.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.btnUnderline.CheckOnClick = true;
             this.btnUnderline.Click += new System.EventHandler(this.btnUnderline_Click);
-            // 
-            // sep4
-            // 
-            this.sep4.Name = "sep4";
             // 
             // btnAlignLeft
             // 
+            this.btnAlignLeft.Appearance = System.Windows.Forms.Appearance.Button;
+            this.btnAlignLeft.AutoCheck = false;
+            this.btnAlignLeft.AutoSize = true;
             this.btnAlignLeft.Name = "btnAlignLeft";
             this.btnAlignLeft.Text = "Left";
-            this.btnAlignLeft.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAlignLeft.Click += new System.EventHandler(this.btnAlign_Click);
             // 
             // btnAlignCenter
             // 
+            this.btnAlignCenter.Appearance = System.Windows.Forms.Appearance.Button;
+            this.btnAlignCenter.AutoCheck = false;
+            this.btnAlignCenter.AutoSize = true;
             this.btnAlignCenter.Name = "btnAlignCenter";
             this.btnAlignCenter.Text = "Center";
-            this.btnAlignCenter.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAlignCenter.Click += new System.EventHandler(this.btnAlign_Click);
             // 
             // btnAlignRight
             // 
+            this.btnAlignRight.Appearance = System.Windows.Forms.Appearance.Button;
+            this.btnAlignRight.AutoCheck = false;
+            this.btnAlignRight.AutoSize = true;
             this.btnAlignRight.Name = "btnAlignRight";
             this.btnAlignRight.Text = "Right";
-            this.btnAlignRight.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAlignRight.Click += new System.EventHandler(this.btnAlign_Click);
             // 
             // lblXCoordinateName
             // 
+            this.lblXCoordinateName.AutoSize = true;
+            this.lblXCoordinateName.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblXCoordinateName.Name = "lblXCoordinateName";
             this.lblXCoordinateName.Text = "X:";
             // 
             // txtXCoordinate
             // 
             this.txtXCoordinate.Name = "txtXCoordinate";
-            this.txtXCoordinate.Size = new System.Drawing.Size(50, 23);
+            this.txtXCoordinate.Size = new System.Drawing.Size(55, 20);
             this.txtXCoordinate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPosition_KeyDown);
             // 
             // lblXUnit
             // 
+            this.lblXUnit.AutoSize = true;
+            this.lblXUnit.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblXUnit.Name = "lblXUnit";
             this.lblXUnit.Text = "mm";
             // 
             // lblYCoordinateName
             // 
+            this.lblYCoordinateName.AutoSize = true;
+            this.lblYCoordinateName.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblYCoordinateName.Name = "lblYCoordinateName";
             this.lblYCoordinateName.Text = "Y:";
             // 
             // txtYCoordinate
             // 
             this.txtYCoordinate.Name = "txtYCoordinate";
-            this.txtYCoordinate.Size = new System.Drawing.Size(50, 23);
+            this.txtYCoordinate.Size = new System.Drawing.Size(55, 20);
             this.txtYCoordinate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPosition_KeyDown);
             // 
             // lblYUnit
             // 
+            this.lblYUnit.AutoSize = true;
+            this.lblYUnit.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblYUnit.Name = "lblYUnit";
             this.lblYUnit.Text = "mm";
             // 
             // lblWidthName
             // 
+            this.lblWidthName.AutoSize = true;
+            this.lblWidthName.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblWidthName.Name = "lblWidthName";
             this.lblWidthName.Text = "W:";
             // 
             // txtWidth
             // 
             this.txtWidth.Name = "txtWidth";
-            this.txtWidth.Size = new System.Drawing.Size(50, 23);
+            this.txtWidth.Size = new System.Drawing.Size(55, 20);
             this.txtWidth.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPosition_KeyDown);
             // 
             // lblWidthUnit
             // 
+            this.lblWidthUnit.AutoSize = true;
+            this.lblWidthUnit.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblWidthUnit.Name = "lblWidthUnit";
             this.lblWidthUnit.Text = "mm";
             // 
             // lblHeightName
             // 
+            this.lblHeightName.AutoSize = true;
+            this.lblHeightName.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblHeightName.Name = "lblHeightName";
             this.lblHeightName.Text = "H:";
             // 
             // txtHeight
             // 
             this.txtHeight.Name = "txtHeight";
-            this.txtHeight.Size = new System.Drawing.Size(50, 23);
+            this.txtHeight.Size = new System.Drawing.Size(55, 20);
             this.txtHeight.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPosition_KeyDown);
             // 
             // lblHeightUnit
             // 
+            this.lblHeightUnit.AutoSize = true;
+            this.lblHeightUnit.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblHeightUnit.Name = "lblHeightUnit";
             this.lblHeightUnit.Text = "mm";
             // 
             // lblAngleName
             // 
+            this.lblAngleName.AutoSize = true;
+            this.lblAngleName.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblAngleName.Name = "lblAngleName";
             this.lblAngleName.Text = "Angle:";
             // 
             // txtAngle
             // 
             this.txtAngle.Name = "txtAngle";
-            this.txtAngle.Size = new System.Drawing.Size(50, 23);
+            this.txtAngle.Size = new System.Drawing.Size(55, 20);
             this.txtAngle.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPosition_KeyDown);
-            // 
-            // sep5
-            // 
-            this.sep5.Name = "sep5";
             // 
             // lblMouseLocation
             // 
+            this.lblMouseLocation.AutoSize = true;
+            this.lblMouseLocation.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.lblMouseLocation.Name = "lblMouseLocation";
+            this.lblMouseLocation.Text = "";
             // 
             // pnlWork
             // 
@@ -440,7 +472,6 @@ namespace Formatic.UserInterface
             // 
             this.mPnlDesign.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mPnlDesign.Name = "mPnlDesign";
-            this.mPnlDesign.TabStop = true;
             this.mPnlDesign.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pnlDesign_MouseDown);
             // 
             // hScrollDesign
@@ -520,7 +551,6 @@ namespace Formatic.UserInterface
         private System.Windows.Forms.ToolStripButton btnAddPrintArea;
         private System.Windows.Forms.ToolStripSeparator sep3;
         internal System.Windows.Forms.ToolStripButton editLayers;
-        private System.Windows.Forms.ToolStripButton btnMaterials;
         private System.Windows.Forms.ToolStripButton btnDatabase;
         private System.Windows.Forms.ToolStripButton btnPreview;
         internal System.Windows.Forms.ToolStripButton btnPrint;
@@ -531,42 +561,40 @@ namespace Formatic.UserInterface
         private System.Windows.Forms.ToolStripMenuItem mnuAlignMiddle;
         private System.Windows.Forms.ToolStripMenuItem mnuAlignBottom;
         private System.Windows.Forms.ToolStripMenuItem mnuAlignMiddleCenter;
-        internal System.Windows.Forms.ToolStripComboBox cbFontFamilies;
-        internal System.Windows.Forms.ToolStripComboBox cbFontSizes;
-        internal System.Windows.Forms.ToolStripButton btnBold;
-        internal System.Windows.Forms.ToolStripButton btnItalic;
-        internal System.Windows.Forms.ToolStripButton btnUnderline;
-        private System.Windows.Forms.ToolStripSeparator sep4;
-        internal System.Windows.Forms.ToolStripButton btnAlignLeft;
-        internal System.Windows.Forms.ToolStripButton btnAlignCenter;
-        internal System.Windows.Forms.ToolStripButton btnAlignRight;
-        private System.Windows.Forms.ToolStripLabel lblXCoordinateName;
-        internal System.Windows.Forms.ToolStripTextBox txtXCoordinate;
-        internal System.Windows.Forms.ToolStripLabel lblXUnit;
-        private System.Windows.Forms.ToolStripLabel lblYCoordinateName;
-        internal System.Windows.Forms.ToolStripTextBox txtYCoordinate;
-        internal System.Windows.Forms.ToolStripLabel lblYUnit;
-        private System.Windows.Forms.ToolStripLabel lblWidthName;
-        internal System.Windows.Forms.ToolStripTextBox txtWidth;
-        internal System.Windows.Forms.ToolStripLabel lblWidthUnit;
-        private System.Windows.Forms.ToolStripLabel lblHeightName;
-        internal System.Windows.Forms.ToolStripTextBox txtHeight;
-        internal System.Windows.Forms.ToolStripLabel lblHeightUnit;
-        private System.Windows.Forms.ToolStripLabel lblAngleName;
-        internal System.Windows.Forms.ToolStripTextBox txtAngle;
-        private System.Windows.Forms.ToolStripSeparator sep5;
-        internal System.Windows.Forms.ToolStripLabel lblMouseLocation;
+        internal System.Windows.Forms.ComboBox cbFontFamilies;
+        internal System.Windows.Forms.ComboBox cbFontSizes;
+        internal System.Windows.Forms.CheckBox btnBold;
+        internal System.Windows.Forms.CheckBox btnItalic;
+        internal System.Windows.Forms.CheckBox btnUnderline;
+        internal System.Windows.Forms.CheckBox btnAlignLeft;
+        internal System.Windows.Forms.CheckBox btnAlignCenter;
+        internal System.Windows.Forms.CheckBox btnAlignRight;
+        private System.Windows.Forms.Label lblXCoordinateName;
+        internal System.Windows.Forms.TextBox txtXCoordinate;
+        internal System.Windows.Forms.Label lblXUnit;
+        private System.Windows.Forms.Label lblYCoordinateName;
+        internal System.Windows.Forms.TextBox txtYCoordinate;
+        internal System.Windows.Forms.Label lblYUnit;
+        private System.Windows.Forms.Label lblWidthName;
+        internal System.Windows.Forms.TextBox txtWidth;
+        internal System.Windows.Forms.Label lblWidthUnit;
+        private System.Windows.Forms.Label lblHeightName;
+        internal System.Windows.Forms.TextBox txtHeight;
+        internal System.Windows.Forms.Label lblHeightUnit;
+        private System.Windows.Forms.Label lblAngleName;
+        internal System.Windows.Forms.TextBox txtAngle;
+        internal System.Windows.Forms.Label lblMouseLocation;
         private System.Windows.Forms.ToolStrip toolStripMain;
-        internal System.Windows.Forms.ToolStrip barToolbarTextFont;
-        private System.Windows.Forms.ToolStrip barToolbarPosition;
+        internal System.Windows.Forms.FlowLayoutPanel barToolbarTextFont;
+        private System.Windows.Forms.FlowLayoutPanel barToolbarPosition;
         private System.Windows.Forms.Panel pnlWork;
         private System.Windows.Forms.Panel pnlDesignArea;
         private System.Windows.Forms.HScrollBar hScrollDesign;
         private System.Windows.Forms.VScrollBar vScrollDesign;
         internal Veldetro.CustomUIControls.CustomTrackbar sliderZoom;
-        internal DesignPanel mPnlDesign;
         private System.Windows.Forms.StatusBar statusBar;
         private System.Windows.Forms.StatusBarPanel statusPanel;
         private Formatic.UserInterface.UserInterface.Printing.StatusBarProgressPanel progressPanel;
+        internal DesignPanel mPnlDesign;
     }
 }

@@ -39,7 +39,8 @@ namespace Formatic.UserInterface
                     cbFontFamilies.Items.Add(new FontCbo(new Font(family, 10)));
                 }
             }
-            cbFontFamilies.SelectedIndex = Math.Max(0, cbFontFamilies.FindStringExact("Arial"));
+            int arial = cbFontFamilies.FindStringExact("Arial");
+            cbFontFamilies.SelectedIndex = arial >= 0 ? arial : Math.Max(0, cbFontFamilies.FindStringExact(FontFamily.GenericSansSerif.Name));
             cbFontSizes.Text = "36";
         }
 
@@ -49,6 +50,12 @@ namespace Formatic.UserInterface
         internal void navEnter()
         {
             mApaObj = mNavigator.mTabData.mJobProfile.mApaObj;
+            // A new cover has no layer selected yet: the first one is, as the layer window shows.
+            if (mApaObj.GetDefaultSide().mSelectedLayer == null)
+            {
+                mApaObj.SelectLayer(mApaObj.mCoverLayerType ?? mApaObj.GetLayersList()[0].getName());
+            }
+            mNavigator.mTabData.mJobProfile.mZoomRatio = mPnlDesign.getZoomRatio();
             LayerWindow layers = LayerWindow.getDefault();
             layers.Dock = DockStyle.Right;
             pnlWork.Controls.Add(layers);
@@ -240,15 +247,6 @@ namespace Formatic.UserInterface
             LayerWindow.getDefault().Visible = editLayers.Checked;
         }
 
-        private void btnMaterials_Click(object sender, EventArgs e)
-        {
-            using (CustomizeMaterialPrintingParameters dlg = new CustomizeMaterialPrintingParameters())
-            {
-                dlg.ShowDialog(this);
-            }
-            LayerWindow.getDefault().update(mMainForm, mPnlDesign, mApaObj);
-        }
-
         #endregion
 
         #region Text
@@ -342,7 +340,7 @@ namespace Formatic.UserInterface
         private void txtPosition_KeyDown(object sender, KeyEventArgs e)
         {
             double value;
-            if (e.KeyCode != Keys.Enter || !double.TryParse(((ToolStripTextBox)sender).Text, out value))
+            if (e.KeyCode != Keys.Enter || !double.TryParse(((TextBox)sender).Text, out value))
             {
                 return;
             }
@@ -469,8 +467,12 @@ namespace Formatic.UserInterface
             mPnlDesign.Focus();
         }
 
+        /// <summary>
+        /// Zoom or scroll: the design's elements draw their outlines at the zoom ratio.
+        /// </summary>
         private void designView_Changed(object sender, EventArgs e)
         {
+            mNavigator.mTabData.mJobProfile.mZoomRatio = mPnlDesign.getZoomRatio();
             mPnlDesign.Refresh();
         }
 

@@ -110,7 +110,7 @@ namespace Formatic.UserInterface
                         TabPage handle = mTabData.GetTabHandle();
                         // The tab shows only the last path segment, e.g. "C:\Designs\job.upf"
                         // gives "job.upf".
-                        String[] temp7 = saveFileDialog1.FileName.Split('\\');
+                        String[] temp7 = saveFileDialog1.FileName.Split('\\', '/');
                         handle.Text = temp7[temp7.Length - 1];
 
                         // This is cleared only after a successful write. On an exception the flag

@@ -41,7 +41,11 @@ namespace Formatic.UserInterface
             }
             e.Graphics.TranslateTransform(10, 10);
             e.Graphics.ScaleTransform(scale, scale);
+            // Outlines are drawn at the profile's zoom ratio, the editor's one otherwise.
+            float editorRatio = apa.mParent.mZoomRatio;
+            apa.mParent.mZoomRatio = scale;
             apa.Draw(e.Graphics, DEPTH_LEVEL.APA, PRINTING_TARGET.Preview);
+            apa.mParent.mZoomRatio = editorRatio;
         }
 
         private void pnlPreview_Resize(object sender, EventArgs e)
