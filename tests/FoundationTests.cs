@@ -125,7 +125,7 @@ namespace FormaticUI.Tests
                 Assert.Equal("Guide", root.Text);
                 TreeNode child = Assert.Single(root.Nodes.Cast<TreeNode>());
                 Assert.Equal("Printing", child.Text);
-                Assert.EndsWith("User_Guide_for_UniPrinter.chm::/HelpFiles\\Print.htm", HelpSystemAPI.Instance.GetHelpTopic(child));
+                Assert.EndsWith("Help\\HelpFiles\\Print.htm", HelpSystemAPI.Instance.GetHelpTopic(child));
             }
             finally
             {
