@@ -428,18 +428,18 @@ namespace Formatic.UserInterface
                     break;
                 case Keys.Back:
                 case Keys.Return:
+                case Keys.Delete:
                     if (editing)
                     {
                         mPnlDesign.addAction(new TextChangeAction(selected));
                         foreach (DesignElement elem in selected)
                         {
-                            if (elem is TextDesignElement) ((TextDesignElement)elem).addChar(e.KeyCode == Keys.Back ? '\b' : '\r');
+                            // Delete reaches the text as DEL (127).
+                            if (elem is TextDesignElement) ((TextDesignElement)elem).addChar(e.KeyCode == Keys.Back ? '\b' : e.KeyCode == Keys.Delete ? (char)127 : '\r');
                         }
                         mPnlDesign.ChangeMadeInDesign();
                     }
-                    break;
-                case Keys.Delete:
-                    if (!editing) deleteSelection();
+                    else if (e.KeyCode == Keys.Delete) deleteSelection();
                     break;
                 case Keys.Escape:
                     setMode(DESIGN_MODE.NORMAL);
