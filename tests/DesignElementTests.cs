@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Formatic.UserInterface;
+using SolnoLix;
+using Veldetro.PrintingComponent;
 using Xunit;
 
 namespace FormaticUI.Tests
@@ -262,8 +264,27 @@ namespace FormaticUI.Tests
 
         public void Dispose()
         {
-            mMain.Dispose();
+            Close(mMain);
             Directory.Delete(mFolder, true);
+        }
+
+        /// <summary>
+        /// The program's one main window connects to the printer once and listens to it for as long
+        /// as the program runs. A test's window gives back what its start took: its listener and the
+        /// driver subscriptions that each InitializeConnection adds, which would otherwise hand the
+        /// printer tests every reply twice.
+        /// </summary>
+        private static void Close(StartUpScreen main)
+        {
+            PrinterBackend.Instance.USBDeviceDetectionEvent -= (USBDeviceDetectionDelegate)Delegate.CreateDelegate(typeof(USBDeviceDetectionDelegate), main, "PrinterDetected");
+            string[][] subscriptions = { new[] { "UsbDataReceived", "DeviceHandler_DataReceived" },
+                new[] { "UsbDeviceDetectionEvent", "Instance_UsbDeviceDetectionEvent" }, new[] { "UsbCommunicationError", "Instance_UsbCommunicationError" } };
+            foreach (string[] subscription in subscriptions)
+            {
+                EventInfo driverEvent = typeof(UniprinterDevice).GetEvent(subscription[0]);
+                driverEvent.RemoveEventHandler(UniprinterDevice.Instance, Delegate.CreateDelegate(driverEvent.EventHandlerType, PrinterBackend.Instance, subscription[1]));
+            }
+            main.Dispose();
         }
 
         private static void Raise(Control control, string handler, EventArgs e)
@@ -347,11 +368,10 @@ namespace FormaticUI.Tests
             Assert.True(design.saveFile(false));
             List<DesignElement> saved = Designs.Area(design.mTabData.mJobProfile).designElements;
             List<DesignElement> opened;
-            using (StartUpScreen again = new StartUpScreen(null))
-            {
-                again.OpenDesign(path);
-                opened = Designs.Area(again.navigatorObj.mTabData.mJobProfile).designElements;
-            }
+            StartUpScreen again = new StartUpScreen(null);
+            again.OpenDesign(path);
+            opened = Designs.Area(again.navigatorObj.mTabData.mJobProfile).designElements;
+            Close(again);
             Assert.Equal(2, opened.Count);
             for (int i = 0; i < 2; i++)
             {
