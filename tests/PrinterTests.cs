@@ -22,7 +22,7 @@ namespace FormaticUI.Tests
 
         static PrinterTests()
         {
-            connected = Printer.Instance.InitializeConnection();
+            connected = TheProgram.MainWindow != null && Printer.Instance.Connected;
             Printer.Instance.PrinterStatusChanged += delegate { };
         }
 

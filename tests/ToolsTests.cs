@@ -97,14 +97,15 @@ namespace FormaticUI.Tests
         {
             this.server = server;
             Module1.Device.Attached = true;
-            main = new StartUpScreen(null);
-            main.Show();
+            main = TheProgram.MainWindow;
             tools = main.getTab(TAB_TYPE.TOOL).mFrmTools;
+            // Each test starts on the page the Tools tab opens with, no template wizard open.
+            tools.ResetNewTemplateForms();
+            Click("btnSettings");
         }
 
         public void Dispose()
         {
-            main.Dispose();
             Module1.Device.Attached = true;
         }
 

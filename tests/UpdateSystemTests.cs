@@ -51,7 +51,7 @@ namespace FormaticUI.Tests
         {
             server.Kill();
             server.WaitForExit();
-            Directory.Delete(Folder, true);
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
         }
     }
 

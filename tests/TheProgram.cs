@@ -1,0 +1,27 @@
+using Formatic.UserInterface;
+
+namespace FormaticUI.Tests
+{
+    /// <summary>
+    /// The program makes one main window per process, and the window connects to the printer as it
+    /// is made (each connection subscribes PrinterBackend to the device's events once more), so the
+    /// tests share one window, made on first use and never disposed, as the running program has.
+    /// </summary>
+    static class TheProgram
+    {
+        private static StartUpScreen window;
+
+        public static StartUpScreen MainWindow
+        {
+            get
+            {
+                if (window == null)
+                {
+                    window = new StartUpScreen(null);
+                    window.Show();
+                }
+                return window;
+            }
+        }
+    }
+}
