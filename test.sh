@@ -16,4 +16,7 @@ mkdir -p stubs/wininet/bin && gcc -shared -fPIC -O2 -o stubs/wininet/bin/libwini
 dotnet build stubs/UpdateServer/UpdateServer.csproj -c Release -nologo -v q
 dotnet build tests/FormaticUI.Tests.csproj -c Release -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The run's LocalApplicationData (logs, settings, database) is a folder of its own.
+export XDG_DATA_HOME="$(mktemp -d)"
+trap 'rm -rf "$XDG_DATA_HOME"' EXIT
 LD_LIBRARY_PATH="$PWD/tests/bin/Release/net48" MONO_IOMAP=all timeout 1800 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"

@@ -9,17 +9,18 @@ using Xunit;
 namespace FormaticUI.Tests
 {
     /// <summary>
-    /// Installs the templates database with the installer script into a fresh LocalApplicationData
-    /// (XDG_DATA_HOME under Mono) for the tests of one class, and puts the old one back after.
+    /// Installs the templates database with the installer script, fresh, for the tests of one class.
+    /// test.sh gives the test run a LocalApplicationData of its own (XDG_DATA_HOME under Mono), where
+    /// the logs, the settings and the database all go, as the program's do.
     /// </summary>
     public class InstalledDatabase : IDisposable
     {
-        private readonly string mOldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        private readonly string mDataHome = Path.Combine(Path.GetTempPath(), "formatic-db-" + Guid.NewGuid().ToString("N"));
+        private readonly string mFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Veldetro", "Databases");
 
         public InstalledDatabase()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", mDataHome);
+            Assert.StartsWith(Path.GetTempPath(), mFolder);
+            Dispose();
             Install();
         }
 
@@ -36,8 +37,7 @@ namespace FormaticUI.Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", mOldDataHome);
-            Directory.Delete(mDataHome, true);
+            if (Directory.Exists(mFolder)) Directory.Delete(mFolder, true);
         }
     }
 
