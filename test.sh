@@ -19,4 +19,5 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # The run's LocalApplicationData (logs, settings, database) is a folder of its own.
 export XDG_DATA_HOME="$(mktemp -d)"
 trap 'rm -rf "$XDG_DATA_HOME"' EXIT
+bash 002_FormaticUserInterface/Databases/install.sh
 LD_LIBRARY_PATH="$PWD/tests/bin/Release/net48" MONO_IOMAP=all timeout 1800 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"

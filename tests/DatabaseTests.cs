@@ -9,18 +9,16 @@ using Xunit;
 namespace FormaticUI.Tests
 {
     /// <summary>
-    /// Installs the templates database with the installer script, fresh, for the tests of one class.
-    /// test.sh gives the test run a LocalApplicationData of its own (XDG_DATA_HOME under Mono), where
-    /// the logs, the settings and the database all go, as the program's do.
+    /// The templates database as the installer leaves it. test.sh gives the test run a
+    /// LocalApplicationData of its own (XDG_DATA_HOME under Mono), where the logs, the settings and
+    /// the database all go, and installs the database there before the tests, as an installer
+    /// would; running the installer again keeps it.
     /// </summary>
-    public class InstalledDatabase : IDisposable
+    public class InstalledDatabase
     {
-        private readonly string mFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Veldetro", "Databases");
-
         public InstalledDatabase()
         {
-            Assert.StartsWith(Path.GetTempPath(), mFolder);
-            Dispose();
+            Assert.StartsWith(Path.GetTempPath(), Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
             Install();
         }
 
@@ -33,11 +31,6 @@ namespace FormaticUI.Tests
                 install.WaitForExit();
                 Assert.Equal(0, install.ExitCode);
             }
-        }
-
-        public void Dispose()
-        {
-            if (Directory.Exists(mFolder)) Directory.Delete(mFolder, true);
         }
     }
 

@@ -256,7 +256,7 @@ namespace FormaticUI.Tests
             Directory.CreateDirectory(mFolder);
             string path = Path.Combine(mFolder, "design.upf");
             File.WriteAllText(path, Designs.Save(Designs.NewDesign()));
-            mMain = new StartUpScreen(null);
+            mMain = TheProgram.MainWindow;
             mMain.OpenDesign(path);
             mScreen = mMain.navigatorObj.mFrmDesign;
             mPanel = mScreen.mPnlDesign;
@@ -264,27 +264,7 @@ namespace FormaticUI.Tests
 
         public void Dispose()
         {
-            Close(mMain);
             Directory.Delete(mFolder, true);
-        }
-
-        /// <summary>
-        /// The program's one main window connects to the printer once and listens to it for as long
-        /// as the program runs. A test's window gives back what its start took: its listener and the
-        /// driver subscriptions that each InitializeConnection adds, which would otherwise hand the
-        /// printer tests every reply twice.
-        /// </summary>
-        private static void Close(StartUpScreen main)
-        {
-            PrinterBackend.Instance.USBDeviceDetectionEvent -= (USBDeviceDetectionDelegate)Delegate.CreateDelegate(typeof(USBDeviceDetectionDelegate), main, "PrinterDetected");
-            string[][] subscriptions = { new[] { "UsbDataReceived", "DeviceHandler_DataReceived" },
-                new[] { "UsbDeviceDetectionEvent", "Instance_UsbDeviceDetectionEvent" }, new[] { "UsbCommunicationError", "Instance_UsbCommunicationError" } };
-            foreach (string[] subscription in subscriptions)
-            {
-                EventInfo driverEvent = typeof(UniprinterDevice).GetEvent(subscription[0]);
-                driverEvent.RemoveEventHandler(UniprinterDevice.Instance, Delegate.CreateDelegate(driverEvent.EventHandlerType, PrinterBackend.Instance, subscription[1]));
-            }
-            main.Dispose();
         }
 
         private static void Raise(Control control, string handler, EventArgs e)
@@ -368,10 +348,8 @@ namespace FormaticUI.Tests
             Assert.True(design.saveFile(false));
             List<DesignElement> saved = Designs.Area(design.mTabData.mJobProfile).designElements;
             List<DesignElement> opened;
-            StartUpScreen again = new StartUpScreen(null);
-            again.OpenDesign(path);
-            opened = Designs.Area(again.navigatorObj.mTabData.mJobProfile).designElements;
-            Close(again);
+            mMain.OpenDesign(path);
+            opened = Designs.Area(mMain.navigatorObj.mTabData.mJobProfile).designElements;
             Assert.Equal(2, opened.Count);
             for (int i = 0; i < 2; i++)
             {

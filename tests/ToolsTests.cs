@@ -125,7 +125,7 @@ namespace FormaticUI.Tests
         /// </summary>
         private void Click(string name)
         {
-            Control button = main.Controls.Find(name, true).First(c => c.Visible);
+            Control button = main.navigatorObj.mTabData.GetTabHandle().Controls.Find(name, true).First(c => c.Visible);
             if (button is Button)
                 ((Button)button).PerformClick();
             else
