@@ -2442,6 +2442,7 @@ namespace Formatic.UserInterface
                 AutoResponse status = new AutoResponse();
 
                 Printer.Instance.bStopPrinting = false;
+                PrintingStopped = false;
 
                 List<PrinterCommand> CommandListFromXML = null;
 

@@ -148,6 +148,14 @@ namespace Formatic.UserInterface
                 return false;
             }
             mNavigators.Remove(nav);
+            // Mono's tab control fails when the selected tab, or the control with the focus, is
+            // removed: a neighbour is selected and the tab strip focused first.
+            int index = mainTabControl.TabPages.IndexOf(nav.mTabData.GetTabHandle());
+            if (index == mainTabControl.SelectedIndex && mainTabControl.TabCount > 1)
+            {
+                mainTabControl.SelectedIndex = index > 0 ? index - 1 : 1;
+            }
+            mainTabControl.Focus();
             // A database tab belongs to its design and closes with it.
             foreach (Navigator data in mNavigators.FindAll(n => n.mTabData.IsTabType(TAB_TYPE.DATA) && n.mFrmDesign != null && n.mFrmDesign == nav.mFrmDesign && n != nav))
             {

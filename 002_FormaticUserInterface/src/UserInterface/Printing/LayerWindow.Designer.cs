@@ -118,6 +118,9 @@ namespace Formatic.UserInterface.UserInterface.Printing
             this.cmboLayerMaterial.Size = new System.Drawing.Size(151, 21);
             this.cmboLayerMaterial.TabIndex = 9;
             this.cmboLayerMaterial.TextChanged += new System.EventHandler(this.cmboLayerMaterial_TextChanged);
+            // Mono keeps the text when the list is cleared, so choosing the same material again for
+            // the next design changes only the selection.
+            this.cmboLayerMaterial.SelectedIndexChanged += new System.EventHandler(this.cmboLayerMaterial_TextChanged);
             // 
             // lblMaterial
             // 
