@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Docnet.Core;
+using Docnet.Core.Models;
+using Docnet.Core.Readers;
 using Veldetro.MessageSystem;
 using Veldetro.Utility.UnitConverter;
 
@@ -114,7 +119,8 @@ namespace Formatic.UserInterface
         }
 
         /// <summary>
-        /// Loads a picture, lets the user threshold it and places it in the selected print area.
+        /// Loads a picture, or a page of a PDF file, lets the user threshold it and places it in
+        /// the selected print area.
         /// </summary>
         private void btnAddImage_Click(object sender, EventArgs e)
         {
@@ -127,15 +133,14 @@ namespace Formatic.UserInterface
             }
             setMode(DESIGN_MODE.INSERT_IMAGE);
             Bitmap image = null;
+            bool pdf = false;
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                dlg.Filter = "Images (*.bmp;*.jpg;*.jpeg;*.png;*.gif;*.tif;*.tiff)|*.bmp;*.jpg;*.jpeg;*.png;*.gif;*.tif;*.tiff";
+                dlg.Filter = "Images and PDF files (*.bmp;*.jpg;*.jpeg;*.png;*.gif;*.tif;*.tiff;*.pdf)|*.bmp;*.jpg;*.jpeg;*.png;*.gif;*.tif;*.tiff;*.pdf";
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    using (Image file = Image.FromFile(dlg.FileName))
-                    {
-                        image = new Bitmap(file);
-                    }
+                    pdf = dlg.FileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase);
+                    image = pdf ? loadPdfPage(dlg.FileName) : loadPicture(dlg.FileName);
                 }
             }
             if (image == null)
@@ -161,8 +166,57 @@ namespace Formatic.UserInterface
                     width *= scale;
                     height *= scale;
                 }
-                mPnlDesign.addImageToDesign(dlg.getMonochromeImage(), dlg.getColorImage(), height, width, dlg.bInvert, dlg.dithering,
-                    dlg.threshold, dlg.getAspectRatio(), dlg.getAspectRatioW(), dlg.getAspectRatioH());
+                if (pdf)
+                {
+                    mPnlDesign.addImageToDesign(dlg.getMonochromeImage(), dlg.getColorImage(), height, width,
+                        dlg.getAspectRatio(), dlg.getAspectRatioW(), dlg.getAspectRatioH(), false, true);
+                }
+                else
+                {
+                    mPnlDesign.addImageToDesign(dlg.getMonochromeImage(), dlg.getColorImage(), height, width, dlg.bInvert, dlg.dithering,
+                        dlg.threshold, dlg.getAspectRatio(), dlg.getAspectRatioW(), dlg.getAspectRatioH());
+                }
+            }
+        }
+
+        private static Bitmap loadPicture(string path)
+        {
+            using (Image file = Image.FromFile(path))
+            {
+                return new Bitmap(file);
+            }
+        }
+
+        /// <summary>
+        /// The page of the PDF file that the user picks, drawn on white at the resolution picked;
+        /// null when the user gives no page of the file.
+        /// </summary>
+        private static Bitmap loadPdfPage(string path)
+        {
+            int pages, page, dpi;
+            using (IDocReader doc = DocLib.Instance.GetDocReader(path, new PageDimensions(1)))
+            {
+                pages = doc.GetPageCount();
+            }
+            string[] answer = Prompt.ShowDialog("Page to import:", "Resolution (dots per inch):", "Import PDF", pages).Split(new string[] { "DPI:" }, StringSplitOptions.None);
+            if (answer.Length != 2 || !int.TryParse(answer[0], out page) || !int.TryParse(answer[1], out dpi) || page < 1 || page > pages)
+            {
+                return null;
+            }
+            using (IDocReader doc = DocLib.Instance.GetDocReader(path, new PageDimensions(dpi / 72.0)))
+            using (IPageReader reader = doc.GetPageReader(page - 1))
+            using (Bitmap drawn = new Bitmap(reader.GetPageWidth(), reader.GetPageHeight(), PixelFormat.Format32bppArgb))
+            {
+                BitmapData data = drawn.LockBits(new Rectangle(0, 0, drawn.Width, drawn.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+                Marshal.Copy(reader.GetImage(), 0, data.Scan0, data.Stride * drawn.Height);
+                drawn.UnlockBits(data);
+                Bitmap paper = new Bitmap(drawn.Width, drawn.Height);
+                using (Graphics g = Graphics.FromImage(paper))
+                {
+                    g.Clear(Color.White);
+                    g.DrawImage(drawn, 0, 0, drawn.Width, drawn.Height);
+                }
+                return paper;
             }
         }
 
