@@ -264,6 +264,7 @@ namespace FormaticUI.Tests
 
         public void Dispose()
         {
+            TheProgram.CloseDesigns();
             Directory.Delete(mFolder, true);
         }
 
@@ -348,6 +349,7 @@ namespace FormaticUI.Tests
             Assert.True(design.saveFile(false));
             List<DesignElement> saved = Designs.Area(design.mTabData.mJobProfile).designElements;
             List<DesignElement> opened;
+            TheProgram.CloseDesigns();
             mMain.OpenDesign(path);
             opened = Designs.Area(mMain.navigatorObj.mTabData.mJobProfile).designElements;
             Assert.Equal(2, opened.Count);

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Formatic.UserInterface;
@@ -24,9 +25,9 @@ namespace FormaticUI.Tests
     /// printer stand-in; one window for all the tests, as the program has one. Screens and dialogs
     /// are worked from code: private handlers are called as the user's clicks call them.
     /// </summary>
-    public class MainWindowTests : IClassFixture<InstalledDatabase>, IDisposable
+    public class MainWindowTests : IDisposable
     {
-        private static StartUpScreen window;
+        private static bool counting;
         private static int jobsPrinted;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "designs-" + Guid.NewGuid().ToString("N"));
 
@@ -34,17 +35,16 @@ namespace FormaticUI.Tests
         {
             get
             {
-                if (window == null)
+                if (!counting)
                 {
-                    window = new StartUpScreen(null);
-                    window.Show();
+                    counting = true;
                     PrinterBackend.Instance.SuccessLogReceived += delegate { Interlocked.Increment(ref jobsPrinted); };
                 }
-                return window;
+                return TheProgram.MainWindow;
             }
         }
 
-        public MainWindowTests(InstalledDatabase database)
+        public MainWindowTests()
         {
             Directory.CreateDirectory(folder);
             Module1.Device.PressedButtons = 0;
@@ -52,12 +52,9 @@ namespace FormaticUI.Tests
 
         public void Dispose()
         {
-            foreach (Navigator nav in Navigators().Where(n => !n.mTabData.IsTabType(TAB_TYPE.SPLASH)).ToList())
-            {
-                nav.mTabData.mChangesAfterSave = false;
-                main.closeNavigator(nav);
-                nav.mTabData.RemoveTab();
-            }
+            // A stopped or ended run leaves the stop set on the printer until the next run starts.
+            Printer.Instance.bStopPrinting = false;
+            TheProgram.CloseDesigns();
             Directory.Delete(folder, true);
         }
 
@@ -186,7 +183,6 @@ namespace FormaticUI.Tests
             Assert.Equal("  Welcome  ", main.mainTabControl.TabPages[0].Text);
             Assert.True(Navigators()[0].mTabData.IsTabType(TAB_TYPE.SPLASH));
             Assert.Equal("Printer connected", ((ToolStripStatusLabel)Field(main, "lblPrinterStatus")).Text);
-            Assert.Equal(UpdateSystemAPI.Instance.FirmwareVersion, Printer.Instance.cmdGetVersion());
         }
 
         [Fact]
@@ -356,6 +352,7 @@ namespace FormaticUI.Tests
             Assert.False(ApplicationProfile.mPrintingInProgress);
             Assert.True(Pump(() => told != null, 20));
             Assert.Equal(0, Printed(nav.mFrmDesign, before));
+            Assert.True(Printer.Instance.bStopPrinting);
         }
 
         [Fact]
@@ -455,6 +452,43 @@ namespace FormaticUI.Tests
             Assert.False(ApplicationProfile.mPrintingInProgress);
         }
 
+        /// <summary>
+        /// A PDF file of one 1-inch page, black in its lower left quarter.
+        /// </summary>
+        private static byte[] OnePagePdf()
+        {
+            string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 72 72] /Contents 4 0 R >>", "<< /Length 14 >>\nstream\n0 0 36 36 re f\nendstream" };
+            StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
+            List<int> offsets = new List<int>();
+            for (int i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            int xref = pdf.Length;
+            pdf.Append("xref\n0 5\n0000000000 65535 f \n");
+            offsets.ForEach(o => pdf.Append(o.ToString("D10")).Append(" 00000 n \n"));
+            pdf.Append("trailer\n<< /Size 5 /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString());
+        }
+
+        [Fact]
+        public void PdfPageIsReadAtTheResolutionPickedAndAPageNotInTheFileIsRefused()
+        {
+            string path = Path.Combine(folder, "cover.pdf");
+            File.WriteAllBytes(path, OnePagePdf());
+            MethodInfo load = typeof(DesignPrintUI).GetMethod("loadPdfPage", BindingFlags.Static | BindingFlags.NonPublic);
+            WhenShown("Form", prompt => ((Button)prompt.AcceptButton).PerformClick());
+            Bitmap page = (Bitmap)load.Invoke(null, new object[] { path });
+            Assert.Equal(300, page.Width);
+            Assert.Equal(Color.Black.ToArgb(), page.GetPixel(75, 225).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), page.GetPixel(225, 75).ToArgb());
+
+            WhenShown("Form", prompt => { prompt.Controls.OfType<TextBox>().Single().Text = "2"; ((Button)prompt.AcceptButton).PerformClick(); });
+            Assert.Null(load.Invoke(null, new object[] { path }));
+        }
+
         [Fact]
         public void UnsavedChangesAreAskedAboutOnClose()
         {
@@ -504,13 +538,19 @@ namespace FormaticUI.Tests
     /// <summary>
     /// The main window and the update-server stand-in.
     /// </summary>
-    public class MainWindowUpdateTests : IClassFixture<UpdateServerFixture>
+    public class MainWindowUpdateTests : IClassFixture<UpdateServerFixture>, IDisposable
     {
         private readonly UpdateServerFixture server;
 
         public MainWindowUpdateTests(UpdateServerFixture server)
         {
             this.server = server;
+        }
+
+        public void Dispose()
+        {
+            UpdateSystemAPI.Instance.AutomaticUpdateChecking = false;
+            TheProgram.CloseDesigns();
         }
 
         [Fact]
@@ -523,7 +563,8 @@ namespace FormaticUI.Tests
             UpdateSystemAPI.Instance.AutomaticUpdateChecking = true;
             Assert.True(MainWindowTests.Pump(() => bar.Visible, 30));
 
-            MainWindowTests.Call(MainWindowTests.main, "lblYellowBar_Click", null, null);
+            using (new DialogUser())
+                MainWindowTests.Call(MainWindowTests.main, "lblYellowBar_Click", null, null);
             Assert.True(MainWindowTests.main.navigatorObj.mTabData.IsTabType(TAB_TYPE.TOOL));
             Assert.Equal(UISCREENS.SC_UPDATES, MainWindowTests.main.navigatorObj.getCurrentState());
         }

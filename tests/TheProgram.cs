@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Formatic.UserInterface;
 
 namespace FormaticUI.Tests
@@ -21,6 +24,20 @@ namespace FormaticUI.Tests
                     window.Show();
                 }
                 return window;
+            }
+        }
+
+        /// <summary>
+        /// Closes every tab but the Welcome tab, its changes dropped, as a test leaves the window.
+        /// </summary>
+        public static void CloseDesigns()
+        {
+            List<Navigator> navigators = (List<Navigator>)typeof(StartUpScreen).GetField("mNavigators", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MainWindow);
+            foreach (Navigator nav in navigators.Where(n => !n.mTabData.IsTabType(TAB_TYPE.SPLASH)).ToList())
+            {
+                nav.mTabData.mChangesAfterSave = false;
+                MainWindow.closeNavigator(nav);
+                nav.mTabData.RemoveTab();
             }
         }
     }

@@ -98,10 +98,10 @@ namespace FormaticUI.Tests
             this.server = server;
             Module1.Device.Attached = true;
             main = TheProgram.MainWindow;
-            tools = main.getTab(TAB_TYPE.TOOL).mFrmTools;
             // Each test starts on the page the Tools tab opens with, no template wizard open.
-            tools.ResetNewTemplateForms();
-            Click("btnSettings");
+            Navigator toolsTab = main.getTab(TAB_TYPE.TOOL);
+            toolsTab.showToolsUI();
+            tools = toolsTab.mFrmTools;
         }
 
         public void Dispose()
