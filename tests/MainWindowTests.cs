@@ -171,7 +171,9 @@ namespace FormaticUI.Tests
         /// </summary>
         private static int Printed(DesignPrintUI ui, int jobsBefore)
         {
-            bool ended = Pump(() => !ApplicationProfile.mPrintingInProgress && ui.btnPrint.Enabled, 90);
+            // Mono may leave the window disabled for a moment after the nested self-closing message,
+            // and a disabled window's buttons read as disabled too.
+            bool ended = Pump(() => !ApplicationProfile.mPrintingInProgress && (ui.btnPrint.Enabled || !main.Enabled), 90);
             Pump(() => false, 1);
             return ended ? jobsPrinted - jobsBefore : -1;
         }

@@ -120,12 +120,12 @@ namespace FormaticUI.Tests
         }
 
         /// <summary>
-        /// Clicks a button of the main window; a menu button of the Tools tab takes the click on
-        /// its panel.
+        /// Clicks a button of the Tools tab; a menu button takes the click on its panel.
         /// </summary>
         private void Click(string name)
         {
-            Control button = main.navigatorObj.mTabData.GetTabHandle().Controls.Find(name, true).First(c => c.Visible);
+            Control[] found = tools.Controls.Find(name, true);
+            Control button = found.FirstOrDefault(c => c.Visible) ?? found.First();
             if (button is Button)
                 ((Button)button).PerformClick();
             else
@@ -353,7 +353,7 @@ namespace FormaticUI.Tests
                     url = ((HelpTopicsFound)f).mSelectedUrl;
                 }))
                 {
-                    Click("btnDisplay");
+                    Find<Button>(main, "btnDisplay").PerformClick();
                     Assert.Single(user.Shown);
                 }
                 Assert.EndsWith("MangeTemplates.htm", url);
