@@ -20,4 +20,7 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 export XDG_DATA_HOME="$(mktemp -d)"
 trap 'rm -rf "$XDG_DATA_HOME"' EXIT
 bash 002_FormaticUserInterface/Databases/install.sh
-LD_LIBRARY_PATH="$PWD/tests/bin/Release/net48" MONO_IOMAP=all timeout 1800 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"
+run() { LD_LIBRARY_PATH="$PWD/tests/bin/Release/net48" MONO_IOMAP=all timeout 900 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"; }
+# Mono 6.8 at times hangs unloading the tests' application domain once every test has run (its
+# timer thread aborted in the middle of a sort): a run the timeout stops is run once more.
+run "$@" || { rc=$?; [ "$rc" -eq 124 ] || exit "$rc"; echo "The test run was stopped by its timeout; running it again."; run "$@"; }
