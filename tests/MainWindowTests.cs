@@ -48,6 +48,8 @@ namespace FormaticUI.Tests
         {
             Directory.CreateDirectory(folder);
             Module1.Device.PressedButtons = 0;
+            // As in the Tools tests: a print's message box from its own thread may leave it disabled.
+            main.Enabled = true;
         }
 
         public void Dispose()

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -20,6 +21,13 @@ namespace FormaticUI.Tests
             {
                 if (window == null)
                 {
+                    // The daily update checks ran today already, so no timer thread saves the
+                    // settings (one file under Mono) while a test saves its own; the tests of those
+                    // checks set the time back themselves.
+                    Veldetro.UpdateSystem.Properties.Settings updates = Veldetro.UpdateSystem.Properties.Settings.Default;
+                    updates.NewInstallation = false;
+                    updates.LastCheckTime1 = updates.LastCheckTime2 = DateTime.Now;
+                    updates.Save();
                     window = new StartUpScreen(null);
                     window.Show();
                 }

@@ -98,6 +98,9 @@ namespace FormaticUI.Tests
             this.server = server;
             Module1.Device.Attached = true;
             main = TheProgram.MainWindow;
+            // Mono may leave the window disabled after a message box that a print shows from its
+            // own thread (the print enables it again only on some of its ends).
+            main.Enabled = true;
             // Each test starts on the page the Tools tab opens with, no template wizard open.
             Navigator toolsTab = main.getTab(TAB_TYPE.TOOL);
             toolsTab.showToolsUI();

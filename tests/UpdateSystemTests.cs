@@ -158,6 +158,8 @@ namespace FormaticUI.Tests
 
             Assert.True(raised.WaitOne(20000));
             updates.UnregisterForEvents(ClientSystemEvents.AUTOCHECKUPDATE, onCheck);
+            // Off again, as the other tests expect: its check saves the settings from a timer thread.
+            updates.AutomaticUpdateChecking = false;
             Assert.Equal(2, found);
             Assert.True(Veldetro.UpdateSystem.Properties.Settings.Default.LastCheckTime1 > DateTime.Now.AddMinutes(-1));
         }
