@@ -85,6 +85,29 @@ namespace Formatic.UserInterface
             return handles;
         }
 
+        /// <summary>
+        /// Turns g by the element's angle about its centre before it is drawn.
+        /// </summary>
+        protected void rotate(Graphics g, DEPTH_LEVEL dLevel)
+        {
+            if (dLevel == DEPTH_LEVEL.CONTROL_PANEL_OQ)
+            {
+                //for Render
+                g.TranslateTransform(getAbsXOffset() + mLayoutRectangle.Width / 2, getAbsYOffset() + mLayoutRectangle.Height / 2);
+                // The cast drops fractional degrees, so an angle of 45.7 draws as 45. Depth levels
+                // other than these two draw with no rotation.
+                g.RotateTransform((int)mAngle);
+                g.TranslateTransform(-(getAbsXOffset() + mLayoutRectangle.Width / 2), -(getAbsYOffset() + mLayoutRectangle.Height / 2));
+            }
+            else if (dLevel == DEPTH_LEVEL.PRINTAREA)
+            {
+                //for DoPrint and for Preview
+                g.TranslateTransform(getRelXOffset() + mLayoutRectangle.Width / 2, getRelYOffset() + mLayoutRectangle.Height / 2);
+                g.RotateTransform((int)mAngle);
+                g.TranslateTransform(-(getRelXOffset() + mLayoutRectangle.Width / 2), -(getRelYOffset() + mLayoutRectangle.Height / 2));
+            }
+        }
+
         internal void drawSelectionRectangle(Graphics g)
         {
             this.drawSelectionRectangle(g, false);

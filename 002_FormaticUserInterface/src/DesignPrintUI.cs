@@ -8,7 +8,6 @@ using Docnet.Core;
 using Docnet.Core.Models;
 using Docnet.Core.Readers;
 using Veldetro.MessageSystem;
-using Veldetro.Utility.UnitConverter;
 
 namespace Formatic.UserInterface
 {
@@ -157,8 +156,8 @@ namespace Formatic.UserInterface
                     btnAddImage.Checked = false;
                     return;
                 }
-                float height = (float)toDots(dlg.height);
-                float width = (float)toDots(dlg.width);
+                float height = (float)TemplateUnitHelper.ConverttoDots(dlg.height);
+                float width = (float)TemplateUnitHelper.ConverttoDots(dlg.width);
                 CoverSide side = pArea.mParent.mParent;
                 if (dlg.ifchkShrinkToCoverSide() && (width > side.getWidth() || height > side.getHeight()))
                 {
@@ -382,11 +381,6 @@ namespace Formatic.UserInterface
 
         #region Position and size
 
-        private double toDots(double value)
-        {
-            return ApplicationProfile.mUnits == MEASUREMENT_UNIT.INCH ? UnitConverterAPI.inchesToDots(value) : UnitConverterAPI.mmToDots(value);
-        }
-
         /// <summary>
         /// Enter in a position, size or angle box moves, scales or turns the single selected
         /// element; Y moves the selected print area when no element is selected.
@@ -399,7 +393,7 @@ namespace Formatic.UserInterface
                 return;
             }
             e.SuppressKeyPress = true;
-            int dots = (int)toDots(value);
+            int dots = (int)TemplateUnitHelper.ConverttoDots(value);
             List<DesignElement> selected = mPnlDesign.mSelectedElements;
             PrintArea pArea = mPnlDesign.getSelectedPrintArea();
             if (selected.Count == 1)

@@ -224,18 +224,7 @@ namespace Formatic.UserInterface
         internal override void draw(Graphics g, DEPTH_LEVEL dLevel, PRINTING_TARGET trgt)
         {
             Matrix mOrigMatrix = g.Transform;
-            if (dLevel == DEPTH_LEVEL.CONTROL_PANEL_OQ)
-            {
-                g.TranslateTransform(getAbsXOffset() + mLayoutRectangle.Width / 2, getAbsYOffset() + mLayoutRectangle.Height / 2);
-                g.RotateTransform((int)mAngle);
-                g.TranslateTransform(-(getAbsXOffset() + mLayoutRectangle.Width / 2), -(getAbsYOffset() + mLayoutRectangle.Height / 2));
-            }
-            else if (dLevel == DEPTH_LEVEL.PRINTAREA)
-            {
-                g.TranslateTransform(getRelXOffset() + mLayoutRectangle.Width / 2, getRelYOffset() + mLayoutRectangle.Height / 2);
-                g.RotateTransform((int)mAngle);
-                g.TranslateTransform(-(getRelXOffset() + mLayoutRectangle.Width / 2), -(getRelYOffset() + mLayoutRectangle.Height / 2));
-            }
+            rotate(g, dLevel);
             // One screen pixel in drawing units, for the caret and the variable mark.
             float pixel = 1 / (float)Math.Sqrt(g.Transform.Elements[0] * g.Transform.Elements[0] + g.Transform.Elements[1] * g.Transform.Elements[1]);
             Rectangle rt = new Rectangle(mLayoutRectangle.X + mParent.getAbsXOffset(dLevel), mLayoutRectangle.Y + mParent.getAbsYOffset(dLevel), mLayoutRectangle.Width, mLayoutRectangle.Height);
