@@ -60,11 +60,6 @@ namespace FormaticUI.Tests
             Directory.Delete(folder, true);
         }
 
-        private static List<Navigator> Navigators()
-        {
-            return (List<Navigator>)Field(main, "mNavigators");
-        }
-
         internal static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -185,7 +180,7 @@ namespace FormaticUI.Tests
         {
             Assert.True(main.Visible);
             Assert.Equal("  Welcome  ", main.mainTabControl.TabPages[0].Text);
-            Assert.True(Navigators()[0].mTabData.IsTabType(TAB_TYPE.SPLASH));
+            Assert.True(TheProgram.Navigators()[0].mTabData.IsTabType(TAB_TYPE.SPLASH));
             Assert.Equal("Printer connected", ((ToolStripStatusLabel)Field(main, "lblPrinterStatus")).Text);
         }
 
@@ -507,7 +502,7 @@ namespace FormaticUI.Tests
             using (new DialogUser("Cancel"))
                 Call(main, "StartUpScreen_FormClosing", main, closing);
             Assert.True(closing.Cancel);
-            Assert.Contains(nav, Navigators());
+            Assert.Contains(nav, TheProgram.Navigators());
 
             SaveDesign(nav, Path.Combine(folder, "draft.upf"));
             AddText(nav, "More");
@@ -517,7 +512,7 @@ namespace FormaticUI.Tests
                 Assert.Contains("Do you want to save the changes to " + nav.mTabData.GetTabHandle().Text.Trim() + "?", user.Shown);
             }
             nav.mTabData.RemoveTab();
-            Assert.DoesNotContain(nav, Navigators());
+            Assert.DoesNotContain(nav, TheProgram.Navigators());
             Assert.Equal(1, File.ReadAllText(Path.Combine(folder, "draft.upf")).Split(new[] { "Draft" }, StringSplitOptions.None).Length - 1);
         }
 

@@ -29,15 +29,6 @@ namespace FormaticUI.Tests
             timer.Start();
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c)) yield return d;
-            }
-        }
-
         private void Tick(object sender, EventArgs e)
         {
             Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageForm1" && f.Visible);
@@ -45,11 +36,11 @@ namespace FormaticUI.Tests
             if (ticks++ == 0)
             {
                 FormsSeen++;
-                Shown = string.Join("|", All(form).Where(c => c.Visible && c.Text != "").Select(c => c.Text));
+                Shown = string.Join("|", WindowUser.Controls(form).Where(c => c.Visible && c.Text != "").Select(c => c.Text));
             }
             if (ticks > 100) { form.DialogResult = DialogResult.Cancel; return; }
             if (presses.Count == 0) return;
-            Control target = All(form).FirstOrDefault(c => c.Visible && c.Text == presses.Peek());
+            Control target = WindowUser.Controls(form).FirstOrDefault(c => c.Visible && c.Text == presses.Peek());
             if (target == null) return;
             presses.Dequeue();
             ticks = 1;

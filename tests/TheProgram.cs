@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Formatic.UserInterface;
 
 namespace FormaticUI.Tests
@@ -36,12 +35,19 @@ namespace FormaticUI.Tests
         }
 
         /// <summary>
+        /// The window's navigators, a tab each.
+        /// </summary>
+        public static List<Navigator> Navigators()
+        {
+            return (List<Navigator>)MainWindowTests.Field(MainWindow, "mNavigators");
+        }
+
+        /// <summary>
         /// Closes every tab but the Welcome tab, its changes dropped, as a test leaves the window.
         /// </summary>
         public static void CloseDesigns()
         {
-            List<Navigator> navigators = (List<Navigator>)typeof(StartUpScreen).GetField("mNavigators", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MainWindow);
-            foreach (Navigator nav in navigators.Where(n => !n.mTabData.IsTabType(TAB_TYPE.SPLASH)).ToList())
+            foreach (Navigator nav in Navigators().Where(n => !n.mTabData.IsTabType(TAB_TYPE.SPLASH)).ToList())
             {
                 nav.mTabData.mChangesAfterSave = false;
                 MainWindow.closeNavigator(nav);

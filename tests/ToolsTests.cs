@@ -132,7 +132,7 @@ namespace FormaticUI.Tests
             if (button is Button)
                 ((Button)button).PerformClick();
             else
-                button.GetType().GetMethod("pnlButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button, new object[] { button, EventArgs.Empty });
+                MainWindowTests.Call(button, "pnlButton_Click", button, EventArgs.Empty);
         }
 
         private static void Type(Control page, string box, string text)
@@ -301,7 +301,7 @@ namespace FormaticUI.Tests
             using (new WindowUser().Press("CalibrationPassword", "OK").Press("CalibrationPassword", "Cancel"))
             {
                 form.Show();
-                form.GetType().GetMethod("btnAdvSettings_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                MainWindowTests.Call(form, "btnAdvSettings_Click", null, EventArgs.Empty);
                 Assert.False(Find<NumericUpDown>(form, "txtTempAlpha").Visible);
             }
         }
