@@ -199,6 +199,26 @@ namespace FormaticUI.Tests
         }
 
         [Fact]
+        public void DesignScreenShowsTheSelectedLayersPrintAreaBand()
+        {
+            Navigator nav = NewDesign("A5 Hardcover");
+            DesignPanel panel = nav.mFrmDesign.mPnlDesign;
+            PrintArea pArea = nav.mFrmDesign.mApaObj.GetDefaultSide().mSelectedLayer.mPAreaList[0];
+            using (Bitmap picture = new Bitmap(panel.ClientSize.Width, panel.ClientSize.Height))
+            using (Graphics g = Graphics.FromImage(picture))
+            {
+                Call(panel, "Event_Paint", panel, new PaintEventArgs(g, panel.ClientRectangle));
+                int rulers = ApplicationProfile.mRuler ? panel.mRulersWidth : 0;
+                Func<int, int, Color> at = (x, y) => picture.GetPixel(
+                    (int)((pArea.getAbsXOffset(DEPTH_LEVEL.APA) + x) * panel.getZoomRatio()) + panel.getManualScrollPositionX() + rulers,
+                    (int)((pArea.getAbsYOffset(DEPTH_LEVEL.APA) + y) * panel.getZoomRatio()) + panel.getManualScrollPositionY() + rulers);
+                // A light foil's band is filled dark.
+                Assert.Equal(Color.Black.ToArgb(), at(30, 30).ToArgb());
+                Assert.NotEqual(Color.Black.ToArgb(), at(30, -30).ToArgb());
+            }
+        }
+
+        [Fact]
         public void EditorMovesTurnsScalesAlignsCopiesDeletesAndUndoes()
         {
             Navigator nav = NewDesign("A5 Hardcover");

@@ -388,7 +388,7 @@ namespace Formatic.UserInterface
             // With variableFoilFlag set, only the selected area draws a background.
             if (!mSelected&&ApplicationProfile.variableFoilFlag)
                 return;
-            if (trgt == PRINTING_TARGET.Preview)
+            if (trgt == PRINTING_TARGET.Preview || trgt == PRINTING_TARGET.Editor)
             {
                 SolidBrush tmpSolidBrushWhite = new SolidBrush(Color.White);
                 int tmpXOffset = mParent.mParent.getAbsXOffset(dLevel) + xOffset;
@@ -476,7 +476,7 @@ namespace Formatic.UserInterface
         internal void draw(Graphics g, DEPTH_LEVEL dLevel, PRINTING_TARGET trgt)
         {
 
-            if (trgt == PRINTING_TARGET.Preview)
+            if (trgt == PRINTING_TARGET.Preview || trgt == PRINTING_TARGET.Editor)
             {
                 // The outline colour comes from mParent.mParent's selected layer, so every area
                 // under it shares that colour. Only the width marks selection.
