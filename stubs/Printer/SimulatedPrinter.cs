@@ -87,6 +87,17 @@ namespace SolnoLix
         public int PressedButtons { get; set; }
 
         /// <summary>
+        /// The buttons that the person running the program holds: the number in the file
+        /// PrintButtons beside the program (2 the print button, 3 both), read at each request.
+        /// </summary>
+        private static int ButtonsHeldByHand()
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintButtons");
+            int held;
+            return File.Exists(path) && int.TryParse(File.ReadAllText(path).Trim(), out held) ? held : 0;
+        }
+
+        /// <summary>
         /// One transfer from the host (Module1 holds the lock). While a job still waits for lines,
         /// a transfer of whole lines is image data; every command is shorter than a line.
         /// </summary>
@@ -264,7 +275,7 @@ namespace SolnoLix
                 case 2: return z;
                 case 3: return torque;
                 case 4: return parameters[19];
-                case 29: return (ushort)((PressedButtons & 3) | (edgeUnderHead ? 4 : 0));
+                case 29: return (ushort)(((PressedButtons | ButtonsHeldByHand()) & 3) | (edgeUnderHead ? 4 : 0));
                 default: return parameters[p];
             }
         }
