@@ -51,7 +51,6 @@ namespace Veldetro.CustomUIControls
 
         void CustomCombobox_MouseClick(object sender, MouseEventArgs e)
         {
-            MessageBox.Show("");
         }
 
 
