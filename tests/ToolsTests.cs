@@ -176,7 +176,13 @@ namespace FormaticUI.Tests
             Click("btnNext");
             Type(Page(), "txtLength", "200"); Type(Page(), "txtBackWidth", "150"); Type(Page(), "txtSpineWidth", "20"); Type(Page(), "txtFrontWidth", "150");
             Click("btnNext");
-            Type(Page(), "txtWinHeight", "50"); Type(Page(), "txtWinWidth", "40"); Type(Page(), "txtWinYOff", "20"); Type(Page(), "txtWinXOff", "30");
+            // A lone decimal point is no number.
+            Type(Page(), "txtWinHeight", "."); Type(Page(), "txtWinWidth", "40"); Type(Page(), "txtWinYOff", "20"); Type(Page(), "txtWinXOff", "30");
+            WindowUser user = new WindowUser().Press("MessageForm1", "OK");
+            using (user)
+                Click("btnNext");
+            Assert.Contains("Enter only numerals", user.Shown.Single());
+            Type(Page(), "txtWinHeight", "50");
             Click("btnNext");
             Type(Page(), "txtName", "Book 1B");
             using (new WindowUser().Press("MessageForm1", "No"))

@@ -139,8 +139,8 @@ namespace Formatic.UserInterface
                 }
             }
             // An empty string also returns true. verifyValues rejects empty fields in its first
-            // loop, before this check runs.
-            return true;
+            // loop, before this check runs. A lone separator with no digits is rejected.
+            return str.Length == 0 || tCntDot < str.Length;
         }
 
         /// <summary>
