@@ -97,6 +97,13 @@ namespace Alreza.UserInterface
                 {
                     chkVertical.Visible = false;
                     chkHorizontal.Visible = true;
+                    if (chkVertical.Checked)
+                    {
+                        chkVertical.Checked = false;
+                        chkVertical.BackColor = SystemColors.Control;
+                        mCurrentOrientation = ORIENTATION.OR_NONE;
+                        btnDesignPrint.Enabled = false;
+                    }
                 }
                 else
                 {
