@@ -45,7 +45,8 @@ namespace Alreza.UserInterface
 
         public static Template GetTemplateFromName(string templateName)
         {
-            SqlCeConnection con1 = new SqlCeConnection(GetConnectionString());
+            using (SqlCeConnection con1 = new SqlCeConnection(GetConnectionString()))
+            {
 
             // Decide which type of template is being requested.
 
@@ -70,8 +71,10 @@ namespace Alreza.UserInterface
             else
             {
                 // Unknown name: null is returned.
+                rdr1.Close();
                 return null;
             }
+            rdr1.Close();
 
             if (templateType == "type_1A")
             {
@@ -200,6 +203,7 @@ namespace Alreza.UserInterface
                         rdr1.Close();
                     }
                 }
+                rdr1.Close();
                 return templateToReturn;
             }
             else if (templateType == "type_2A")
@@ -215,6 +219,7 @@ namespace Alreza.UserInterface
                     templateToReturn.mSoftness = (SOFTNESS)Enum.Parse(typeof(SOFTNESS), rdr1.GetString(rdr1.GetOrdinal("Softness")));
                 }
 
+                rdr1.Close();
                 cmd1.CommandText = "SELECT * from Template2A WHERE Name = @name";
                 rdr1 = cmd1.ExecuteReader();
                 if (rdr1.Read())
@@ -238,6 +243,7 @@ namespace Alreza.UserInterface
 
             // A Template row whose Type matches none of the three known values also gives null.
             return null;
+            }
         }
 
         /// <summary>
@@ -307,11 +313,10 @@ namespace Alreza.UserInterface
         {
             string rawsql = @"SELECT 1 FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName AND COLUMN_NAME = @columnName";
 
-            SqlCeConnection cnDb = new SqlCeConnection(GetConnectionString());
-            cnDb.Open();
-
+            using (SqlCeConnection cnDb = new SqlCeConnection(GetConnectionString()))
             using (SqlCeCommand cmd = cnDb.CreateCommand())
             {
+                cnDb.Open();
                 cmd.CommandText = rawsql;
                 // Lets use parameters to be safe
                 cmd.Parameters.Add(new SqlCeParameter("@tableName", System.Data.SqlDbType.NVarChar, 128)).Value = tableName;
