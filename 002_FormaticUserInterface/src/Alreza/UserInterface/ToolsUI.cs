@@ -225,11 +225,12 @@ namespace Alreza.UserInterface
                 }
             }
 
-         // LoopUntilOnline returning false leaves the panel and the print handover flags
-         // unchanged.
+         // LoopUntilOnline returning false leaves the panel unchanged and hands the printer
+         // back to the print.
          bool isStreamOn=   Printer.Instance.LoopUntilOnline();
          if (!isStreamOn)
          {
+             ApplicationProfile.isControlFromPrintGiven = false;
              return;
          }
             Printer.Instance.cmdSelect(true);
@@ -238,15 +239,18 @@ namespace Alreza.UserInterface
             double ver = double.Parse(Printer.Instance.cmdGetVersion(), System.Globalization.CultureInfo.InvariantCulture);
             Console.Write("firmware version is : " + ver);
             // A reply of "0.25" gives 0.25, below 0.26, so the message is shown. The menu below is
-            // still opened after it.
+            // then not opened.
             if (ver < 0.26)
             {
                 System.Windows.Forms.MessageBox.Show("Calibration available only on firmware version 0.26 or higher. Please use a newer firmware version to use calibration.");
+                ApplicationProfile.isControlFromPrintGiven = false;
+                return;
            }
            // The calibration page is kept in a field, so being already shown means there is
            // nothing to switch.
            if (pnlControlArea.Controls.Contains(mFrmCalibrate))
            {
+               ApplicationProfile.isControlFromPrintGiven = false;
                return;
            }
            {
@@ -254,6 +258,7 @@ namespace Alreza.UserInterface
                // and the version check.
                if (!ClosingUnsavedTemplate())
                {
+                   ApplicationProfile.isControlFromPrintGiven = false;
                    return;
                }
 
@@ -269,7 +274,7 @@ namespace Alreza.UserInterface
                pnlControlArea.Controls.Add(mFrmCalibrate);
                mFrmCalibrate.Dock = DockStyle.Fill;
                // Clearing the handover flag makes the next calibration entry during a print wait
-               // for a fresh handover. The early return at 490 skips this reset.
+               // for a fresh handover.
                ApplicationProfile.isControlFromPrintGiven = false;
            }
 
