@@ -1860,6 +1860,7 @@ namespace Formatic.UserInterface
                                     {
                                         VeldetroLogger.Instance.AddMessageToLog(LogType.ConsoleErrorMode, "Generate print returned false");
                                         currentStep = PrintProcedureSteps.B10;
+                                        break;
 
                                     }
 
@@ -1874,6 +1875,10 @@ namespace Formatic.UserInterface
 
 
                                     VeldetroLogger.Instance.AddMessageToLog(LogType.ConsoleDebugMode, "Print generation completed");
+                                    if (currentStep == PrintProcedureSteps.B10)
+                                    {
+                                        break;
+                                    }
                                 }
                                 // With more copies to go, the flow goes back to B1 without leaving
                                 // the layer. For major version 3 or compact dummy mode, the head
@@ -2162,6 +2167,8 @@ namespace Formatic.UserInterface
             VeldetroMessageResult result = new VeldetroMessageResult();
             AutoResponse status = new AutoResponse();
 
+            try
+            {
             Printer.Instance.bStopPrinting = false;
             PrintingStopped = false;
             Printer.Instance.PrintingProgress += new PrintingProgressDelegate(Instance_PrintingProgress);
@@ -2343,9 +2350,10 @@ namespace Formatic.UserInterface
                                 {
                                     Printer.Instance.cmdGoToHomePosition();
                                     Printer.Instance.cmdSelect(false);
-                                    currentStep = PrintProcedureSteps.B6;
+                                    currentStep = PrintProcedureSteps.B10;
                                 }
                                 VeldetroLogger.Instance.AddMessageToLog(LogType.ConsoleDebugMode, "Print generation completed");
+                                break;
                             }
                             else
                             {
@@ -2419,6 +2427,15 @@ namespace Formatic.UserInterface
             ApplicationProfile.mPrintingInProgress = false;
             updateStatus("");
             hideControls();
+            }
+            catch (Exception ex)
+            {
+                VeldetroLogger.Instance.AddMessageToLog(LogType.ConsoleErrorMode, "Exception in print process: " + ex.ToString());
+                ApplicationProfile.mPrintingInProgress = false;
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                updateStatus("");
+                hideControls();
+            }
         }
         /// <summary>
         /// the primary printing dispatcher function
@@ -2733,6 +2750,7 @@ namespace Formatic.UserInterface
                                         {
                                             VeldetroLogger.Instance.AddMessageToLog(LogType.ConsoleErrorMode, "Generate print returned false");
                                             currentStep = PrintProcedureSteps.B10; 
+                                            break;
 
                                         }
                                         if (Veldetro.PrintingComponent.Printer.Instance.bStopPrinting)
@@ -2744,6 +2762,10 @@ namespace Formatic.UserInterface
 
 
                                         VeldetroLogger.Instance.AddMessageToLog(LogType.ConsoleDebugMode, "Print generation completed");
+                                        if (currentStep == PrintProcedureSteps.B10)
+                                        {
+                                            break;
+                                        }
                                     }
                                     if (noOfCopies > 1 && NoOfPrints < noOfCopies)
                                     {
