@@ -156,8 +156,10 @@ namespace Formatic.UserInterface
         /// </summary>
         internal bool saveValuesOnClosing()
         {
+            NewTemplateData tmpData = this.mMainForm.navigatorObj.mTabData.mNewTempData;
             this.btnSave_Click(null, null);
-            return this.mMainForm.navigatorObj.mTabData.mNewTempData.SaveNewTemplate();
+            // A successful save replaces mNewTempData with a new empty instance.
+            return !object.ReferenceEquals(tmpData, this.mMainForm.navigatorObj.mTabData.mNewTempData);
         }
     }
 }
