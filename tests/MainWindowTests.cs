@@ -324,6 +324,17 @@ namespace FormaticUI.Tests
                     for (int y = 0; y < picture.Height && !drawn; y += 2)
                         drawn = picture.GetPixel(x, y).ToArgb() == foil.ToArgb();
                 Assert.True(drawn);
+                // The material texture setting textures the design screen only; the preview draws
+                // as before.
+                ApplicationProfile.variableFoilFlag = true;
+                try
+                {
+                    Call(preview, "pnlPreview_Paint", panel, new PaintEventArgs(g, panel.ClientRectangle));
+                }
+                finally
+                {
+                    ApplicationProfile.variableFoilFlag = false;
+                }
             }
             Assert.Equal(nav.mFrmDesign.mPnlDesign.getZoomRatio(), nav.mTabData.mJobProfile.mZoomRatio);
 

@@ -491,8 +491,7 @@ namespace Formatic.UserInterface
             // the number of layer blocks that follow.
             temp += "\t\t" + mLayersList.Count + "\r\n";
             // With a writer, the text is flushed in pieces and the return value ends up empty.
-            // Without one, only the header and the closing brace are gathered in the returned
-            // string.
+            // Without one, the whole text is gathered in the returned string.
             if (file != null)
             {
                 file.Write(temp);
@@ -502,7 +501,7 @@ namespace Formatic.UserInterface
 
             foreach (Layer l in mLayersList)
             {
-                l.getCSV(file);
+                temp += l.getCSV(file);
             }
 
             temp += "\t}\r\n";
@@ -725,7 +724,7 @@ namespace Formatic.UserInterface
 
             if (dLevel == DEPTH_LEVEL.SIDE)
             {
-                if (ApplicationProfile.variableFoilFlag == true)
+                if (texturebrush != null)
                 {
                     g.FillRectangle(texturebrush, 0, 0, mWidth, mHeight);
                 }
@@ -734,7 +733,7 @@ namespace Formatic.UserInterface
             }
             else
             {
-                if (ApplicationProfile.variableFoilFlag == true)
+                if (texturebrush != null)
                 {
                     g.FillRectangle(texturebrush, mParent.GetAbsXOffset() + mXOffset,
                        mParent.GetAbsYOffset() + mYOffset,
