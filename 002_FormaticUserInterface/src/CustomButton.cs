@@ -71,9 +71,9 @@ namespace Formatic.UserInterface
         {
             if (clickHandler != null)
             {
-                // sender is the panel, not this control, so handlers cannot cast it to
-                // CustomButton.
-                clickHandler(sender, e);
+                // The click lands on the panel; this control is passed as sender so handlers
+                // can cast it to CustomButton.
+                clickHandler(this, e);
             }
         }
 
@@ -81,8 +81,8 @@ namespace Formatic.UserInterface
         {
             if (clickHandler != null)
             {
-                // Here sender is the label.
-                clickHandler(sender, e);
+                // Here the click lands on the label; this control is passed as sender.
+                clickHandler(this, e);
             }
         }
 
