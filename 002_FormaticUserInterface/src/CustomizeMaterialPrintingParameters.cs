@@ -75,6 +75,10 @@ namespace Formatic.UserInterface
             {
                 lstMaterials.SelectedIndex = 0;
             }
+            if (lstMaterials.SelectedItem == null)
+            {
+                return;
+            }
             
             Dictionary<string, int> dictSettings = VeldetroDataApi.GetMaterialPrintingSettings(lstMaterials.SelectedItem.ToString(), lstFoils.SelectedItem.ToString());
 
@@ -225,9 +229,12 @@ namespace Formatic.UserInterface
             lstMaterials.Items.AddRange(VeldetroDataApi.GetMaterialNames(lstFoils.SelectedItem.ToString()));
             // This raises lstMaterials_SelectedIndexChanged, which also loads this material's
             // settings.
-            lstMaterials.SelectedIndex = 0;
+            if (lstMaterials.Items.Count > 0)
+            {
+                lstMaterials.SelectedIndex = 0;
+            }
 
-            Dictionary<string, int> dictSettings = VeldetroDataApi.GetMaterialPrintingSettings(lstMaterials.SelectedItem.ToString(), lstFoils.SelectedItem.ToString());
+            Dictionary<string, int> dictSettings = lstMaterials.SelectedItem == null ? null : VeldetroDataApi.GetMaterialPrintingSettings(lstMaterials.SelectedItem.ToString(), lstFoils.SelectedItem.ToString());
             if (dictSettings != null && dictSettings.Count > 0)
             {
                 txtTorque.Value = dictSettings["Torque"];
