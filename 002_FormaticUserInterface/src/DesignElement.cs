@@ -303,7 +303,7 @@ namespace Formatic.UserInterface
                         // Scale up vertically if box is in vertical or reverse direction
                         if ((mAngle > 45 && mAngle < 135) || (mAngle > 225 && mAngle < 315))
                         {
-                            if (tempRect.Width - delta.Y > 0 && tempRect.X + delta.Y > 0)
+                            if (tempRect.Height - delta.Y > 0 && tempRect.Y + delta.Y > 0)
                             {
                                 tempRect.Height -= delta.Y;
                                 tempRect.Y += delta.Y;
