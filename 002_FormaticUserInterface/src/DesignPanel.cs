@@ -2270,7 +2270,7 @@ namespace Formatic.UserInterface
                     }
                     catch (Exception tmpEx)
                     {
-                        g.MeasureString("abcd", new Font("Arial", float.Parse(mFrmDesign.cbFontSizes.Text)));
+                        g.MeasureString("abcd", new Font("Arial", 36f));
                         MessageBox.Show(tmpEx.Message, "Font Problem", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     mTempLayoutRectangle.Width = 800;
@@ -2332,9 +2332,10 @@ namespace Formatic.UserInterface
                 this.Cursor = Cursors.Arrow;
             }
 
+            bool rotationStarted = mRotationFlag;
             mRotationFlag = false;
 
-            if (mCurrentMode == DESIGN_MODE.ROTATE)
+            if (mCurrentMode == DESIGN_MODE.ROTATE && rotationStarted)
             {
                 addAction(mCurrentDesignAction);
                 ChangeMadeInDesign();
@@ -2686,7 +2687,10 @@ namespace Formatic.UserInterface
                         }
                         i++;
                     }
-                    mFrmDesign.cbFontFamilies.SelectedIndex = i;
+                    if (i < mFrmDesign.cbFontFamilies.Items.Count)
+                    {
+                        mFrmDesign.cbFontFamilies.SelectedIndex = i;
+                    }
                     mFrmDesign.btnAlignCenter.Checked = false;
                     mFrmDesign.btnAlignLeft.Checked = false;
                     mFrmDesign.btnAlignRight.Checked = false;
@@ -3119,6 +3123,7 @@ namespace Formatic.UserInterface
                 copyElement();
 
                 mCurrentDesignAction = new DeleteAction(mSelectedElements);
+                addAction(mCurrentDesignAction);
 
                 foreach (DesignElement elem in mSelectedElements)
                 {
@@ -3158,6 +3163,7 @@ namespace Formatic.UserInterface
                 copyElement();
 
                 mCurrentDesignAction = new DeleteAction(mSelectedElements);
+                addAction(mCurrentDesignAction);
 
                 foreach (DesignElement elem in mSelectedElements)
                 {
