@@ -36,9 +36,9 @@ namespace Formatic.UserInterface
                 fileString = string.Empty;
             }
 
-            mFront.getCSV(file);
-            mSpine.getCSV(file);
-            mBack.getCSV(file);
+            fileString += mFront.getCSV(file);
+            fileString += mSpine.getCSV(file);
+            fileString += mBack.getCSV(file);
 
             fileString += mGuides.Count + "\r\n";
             foreach (GuideLine currLine in mGuides)
@@ -295,7 +295,7 @@ namespace Formatic.UserInterface
 
                     height = (int)tmpTempl.mLength - (int)tmpTempl.mSpineTopMargin - (int)tmpTempl.mSpineBottomMargin;
                     width = (int)tmpTempl.mSpineWidth - (int)tmpTempl.mSpineLeftMargin - (int)tmpTempl.mSpineRightMargin;
-                    xOffset = (int)tmpTempl.mBackWidth - (int)tmpTempl.mSpineLeftMargin;
+                    xOffset = (int)tmpTempl.mBackWidth + (int)tmpTempl.mSpineLeftMargin;
                     yOffset = (int)tmpTempl.mSpineTopMargin;
 
                     if (UnitConverterAPI.DotsToMM(xOffset + width) > 440)
@@ -422,7 +422,7 @@ namespace Formatic.UserInterface
 
                     height = (int)tmpTempl.mLength - (int)tmpTempl.mSpineTopMargin - (int)tmpTempl.mSpineBottomMargin;
                     width = (int)tmpTempl.mSpineWidth - (int)tmpTempl.mSpineLeftMargin - (int)tmpTempl.mSpineRightMargin;
-                    xOffset = (int)tmpTempl.mBackWidth - (int)tmpTempl.mSpineLeftMargin;
+                    xOffset = (int)tmpTempl.mBackWidth + (int)tmpTempl.mSpineLeftMargin;
                     yOffset = (int)tmpTempl.mSpineTopMargin;
 
                     if (UnitConverterAPI.DotsToMM(xOffset + width) > 440)
