@@ -90,7 +90,7 @@ namespace Formatic.UserInterface
             // Selected state
             mSelected = false;
             // Angle
-            mAngle = double.Parse(tokenisedDataLine[5]);
+            mAngle = double.Parse(tokenisedDataLine[5], System.Globalization.CultureInfo.InvariantCulture);
             // Check if its the new file format with AspectRatio properties
             if (tokenisedDataLine.Length > 8)
             {
@@ -159,7 +159,7 @@ namespace Formatic.UserInterface
             // Field order must match the reader: X, Y, Width, Height, selected, angle,
             // aspectRatio, aspectRatioWidth, aspectRatioHeight. Booleans are written as True or
             // False, which bool.Parse accepts.
-            data += "\t\t\t\t\t\t" + mLayoutRectangle.X + "," + mLayoutRectangle.Y + "," + mLayoutRectangle.Width + "," + mLayoutRectangle.Height + "," + mSelected + "," + mAngle + "," + aspectRatio + "," + aspectRatioWidth + "," + aspectRatioHeight + "\r\n";
+            data += "\t\t\t\t\t\t" + mLayoutRectangle.X + "," + mLayoutRectangle.Y + "," + mLayoutRectangle.Width + "," + mLayoutRectangle.Height + "," + mSelected + "," + mAngle.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + aspectRatio + "," + aspectRatioWidth + "," + aspectRatioHeight + "\r\n";
             // With a file, each part is written and flushed as it is built and an empty string is
             // returned. With null, the whole text is returned instead.
             if (file != null)
