@@ -43,6 +43,8 @@ namespace Formatic.UserInterface
 		private CropMode mCropMode = CropMode.NONE;
 		private Point mCropStartPoint;
 		private object mLockBufferedImage = new object();
+		private Size mOriginalImageBoxSize;
+		private Size mThresholdedImageBoxSize;
 
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.TableLayoutPanel tablePanelImageThresholding;
@@ -308,17 +310,19 @@ namespace Formatic.UserInterface
 			// The threshold slider reads its source pixels from this picture box, so it has to
 			// hold the original image.
 			pbOriginalImage.Image = pbThresholdedImage.mOriginalImage;
+			mOriginalImageBoxSize = pbOriginalImage.Size;
+			mThresholdedImageBoxSize = pbThresholdedImage.Size;
 
 			if (dithering) // halftone
 			{
 				// added for resize image in Halftone mode
 				if (height > width)
 				{
-					pbOriginalImage.Width = pbOriginalImage.Width * (int)(width / height);
+					pbOriginalImage.Width = (int)(mOriginalImageBoxSize.Width * (width / height));
 				}
 				else if (width > height)
 				{
-					pbOriginalImage.Height = pbOriginalImage.Height * (int)(width / height);
+					pbOriginalImage.Height = (int)(mOriginalImageBoxSize.Height * (height / width));
 				}
 				pbThresholdedImage.mBufferedImage = halftoneImage(pbThresholdedImage.mOriginalImage);
 			}
@@ -338,7 +342,8 @@ namespace Formatic.UserInterface
 
 		public void ImageThresholding_CustomLoad(Image img)
 		{
-			InitializeComponent();
+			if (tablePanelImageThresholding == null)
+				InitializeComponent();
 
 			this.sliderAdjustThreshold.Minimum = 0;
 			this.sliderAdjustThreshold.Maximum = 255;
@@ -764,7 +769,7 @@ namespace Formatic.UserInterface
 		private void txtHeight_TextChanged(object sender, EventArgs e)
 		{
 			double parsedHeight;
-			if (!string.IsNullOrEmpty(txtHeight.Text) && double.TryParse(txtHeight.Text, out parsedHeight))
+			if (!string.IsNullOrEmpty(txtHeight.Text) && double.TryParse(txtHeight.Text, out parsedHeight) && parsedHeight != 0)
 			{
 				float _height = (float)parsedHeight;
 				// Width is scaled by the same ratio as height to keep proportions. For example,
@@ -781,11 +786,11 @@ namespace Formatic.UserInterface
 			{
 				if (dithering)
 				{
-					pbOriginalImage.Width = pbOriginalImage.Width * (int)(width / height);
+					pbOriginalImage.Size = new Size((int)(mOriginalImageBoxSize.Width * (width / height)), mOriginalImageBoxSize.Height);
 				}
 				else
 				{
-					pbThresholdedImage.Width = pbThresholdedImage.Width * (int)(width / height);
+					pbThresholdedImage.Size = new Size((int)(mThresholdedImageBoxSize.Width * (width / height)), mThresholdedImageBoxSize.Height);
 					Bitmap originalImage = pbThresholdedImage.mOriginalImage;
 					pbThresholdedImage.mBufferedImage = thresholdImage(originalImage);
 					pbThresholdedImage.Refresh();
@@ -796,11 +801,11 @@ namespace Formatic.UserInterface
 			{
 				if (dithering)
 				{
-					pbOriginalImage.Height = pbOriginalImage.Height * (int)(width / height);
+					pbOriginalImage.Size = new Size(mOriginalImageBoxSize.Width, (int)(mOriginalImageBoxSize.Height * (height / width)));
 				}
 				else
 				{
-					pbThresholdedImage.Height = pbThresholdedImage.Height * (int)(width / height);
+					pbThresholdedImage.Size = new Size(mThresholdedImageBoxSize.Width, (int)(mThresholdedImageBoxSize.Height * (height / width)));
 					Bitmap originalImage = pbThresholdedImage.mOriginalImage;
 					pbThresholdedImage.mBufferedImage = thresholdImage(originalImage);
 					pbThresholdedImage.Refresh();
@@ -812,7 +817,7 @@ namespace Formatic.UserInterface
 		private void txtWidth_TextChanged(object sender, EventArgs e)
 		{
 			double parsedWidth;
-			if (!String.IsNullOrEmpty(txtWidth.Text) && double.TryParse(txtWidth.Text, out parsedWidth))
+			if (!String.IsNullOrEmpty(txtWidth.Text) && double.TryParse(txtWidth.Text, out parsedWidth) && parsedWidth != 0)
 			{
 				float _width = (float)parsedWidth;
 				// This mirrors the height handler. For example, changing width from 4 to 2 turns
@@ -827,11 +832,11 @@ namespace Formatic.UserInterface
 			{
 				if (dithering)
 				{
-					pbOriginalImage.Width = pbOriginalImage.Width * (int)(width / height);
+					pbOriginalImage.Size = new Size((int)(mOriginalImageBoxSize.Width * (width / height)), mOriginalImageBoxSize.Height);
 				}
 				else
 				{
-					pbThresholdedImage.Width = pbThresholdedImage.Width * (int)(width / height);
+					pbThresholdedImage.Size = new Size((int)(mThresholdedImageBoxSize.Width * (width / height)), mThresholdedImageBoxSize.Height);
 					Bitmap originalImage = pbThresholdedImage.mOriginalImage;
 					pbThresholdedImage.mBufferedImage = thresholdImage(originalImage);
 					pbThresholdedImage.Refresh();
@@ -842,11 +847,11 @@ namespace Formatic.UserInterface
 			{
 				if (dithering)
 				{
-					pbOriginalImage.Height = pbOriginalImage.Height * (int)(width / height);
+					pbOriginalImage.Size = new Size(mOriginalImageBoxSize.Width, (int)(mOriginalImageBoxSize.Height * (height / width)));
 				}
 				else
 				{
-					pbThresholdedImage.Height = pbThresholdedImage.Height * (int)(width / height);
+					pbThresholdedImage.Size = new Size(mThresholdedImageBoxSize.Width, (int)(mThresholdedImageBoxSize.Height * (height / width)));
 					Bitmap originalImage = pbThresholdedImage.mOriginalImage;
 					pbThresholdedImage.mBufferedImage = thresholdImage(originalImage);
 					pbThresholdedImage.Refresh();
