@@ -348,7 +348,7 @@ namespace Formatic.UserInterface
                 }
                 foreach (PrintArea tmpPArea in mPAreaList)
                 {
-                    tmpPArea.getCSV(file);
+                    outStr += tmpPArea.getCSV(file);
                 }
             }
             else
