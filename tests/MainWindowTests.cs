@@ -402,6 +402,15 @@ namespace FormaticUI.Tests
             grid.Rows.Add("Bert");
             Assert.True(data.mFrmDesignDatabase.saveDatabase());
             Assert.Equal(new[] { "Name\t", "Anna\t", "Bert\t" }, File.ReadAllLines(Path.Combine(folder, "letters.database.txt")));
+            // Saved as itself, the design keeps its rows.
+            WhenShown("DialogForm", box =>
+            {
+                WindowUser.Controls(box).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = Path.Combine(folder, "letters.upf");
+                WhenShown("MessageBoxForm", ask => WindowUser.Controls(ask).OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                WindowUser.Controls(box).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            Assert.True(nav.saveFile(true));
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(folder, "letters.database.txt")).Length);
 
             int before = jobsPrinted;
             Module1.Device.PressedButtons = 2;

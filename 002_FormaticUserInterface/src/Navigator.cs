@@ -80,7 +80,7 @@ namespace Formatic.UserInterface
                             // has no overwrite flag and throws if the target already exists.
                             bakPath = bakPath.Replace("upf", "database.txt");
 
-                            if (File.Exists(bakPath) == true)
+                            if (File.Exists(bakPath) == true && !String.Equals(saveFileDialog1.FileName, mTabData.mSavedFileName, StringComparison.OrdinalIgnoreCase))
                             { 
                                 File.Delete(bakPath);
                             }
@@ -100,7 +100,7 @@ namespace Formatic.UserInterface
                         {
                             string newBakPath = mTabData.mSavedFileName;
                             newBakPath = newBakPath.Replace(".upf", ".database.txt");
-                            if (File.Exists(oldPath) == true)
+                            if (File.Exists(oldPath) == true && !String.Equals(oldPath, newBakPath, StringComparison.OrdinalIgnoreCase))
                             {
                                 File.Copy(oldPath, newBakPath);
                             }
