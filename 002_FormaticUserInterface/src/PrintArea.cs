@@ -1116,8 +1116,8 @@ namespace Formatic.UserInterface
                         }
                         else if (tmpTop_Left.Y - selPoint.Y < 0 && selPoint.Y < tmpTop_Left.Y + height)
                         {
-                            setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
                             height += tmpTop_Left.Y - selPoint.Y;
+                            setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
                             mInitialScalePoint.X = selPoint.X;
                             mInitialScalePoint.Y = selPoint.Y;
                         }
@@ -1143,8 +1143,8 @@ namespace Formatic.UserInterface
                     }
                     else if (tmpTop_Left.Y - selPoint.Y < 0 && selPoint.Y < tmpTop_Left.Y + height)
                     {
-                        setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
                         height += tmpTop_Left.Y - selPoint.Y;
+                        setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
                         mInitialScalePoint.X = selPoint.X;
                         mInitialScalePoint.Y = selPoint.Y;
                     }
