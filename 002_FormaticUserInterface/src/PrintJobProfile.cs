@@ -90,6 +90,10 @@ namespace Formatic.UserInterface
                   mOpenFailed = false;
                   TextDesignElement.mFontReplacementList.Clear();
               }
+              else
+              {
+                  throw new FormatException("Unknown template '" + strStringToRead + "'");
+              }
           }
           catch (Exception expt)
           {
@@ -126,7 +130,7 @@ namespace Formatic.UserInterface
               str = string.Empty;
           }
 
-          mApaObj.GetCSV(file);
+          str += mApaObj.GetCSV(file);
           return str;
       }
 
