@@ -41,6 +41,7 @@ namespace Formatic.UserInterface
                 bool retValue = Printer.Instance.LoopUntilOnline();
                 if (!(retValue))
                 {
+                    ApplicationProfile.isControlFromPrintGiven = false;
                     return;
                 }
             }
@@ -139,6 +140,7 @@ namespace Formatic.UserInterface
                 bool retValue =Printer.Instance.LoopUntilOnline();
                 if (!(retValue))
                 {
+                    ApplicationProfile.isControlFromPrintGiven = false;
                     return;
                 }
             }
