@@ -172,7 +172,7 @@ namespace Formatic.UserInterface
                 file.Flush();
                 content = string.Empty;
             }
-            mFront.getCSV(file);
+            content += mFront.getCSV(file);
             content += mGuides.Count + "\r\n";
             foreach (GuideLine val in mGuides)
                 content += val.getCSV();
