@@ -265,8 +265,8 @@ namespace Formatic.UserInterface
                         //Step #3: Draw the Image
                         bufferGraphics.Clear(System.Drawing.Color.LightGray);
                         System.Drawing.Bitmap originalImage = new System.Drawing.Bitmap((int)width, (int)height);
-                        System.Drawing.Graphics.FromImage(originalImage)
-                            .DrawImage(mBufferedImage, 0, 0, (int)width, (int)height);
+                        using (System.Drawing.Graphics originalGraphics = System.Drawing.Graphics.FromImage(originalImage))
+                            originalGraphics.DrawImage(mBufferedImage, 0, 0, (int)width, (int)height);
                         if (mCropRectangle.IsEmpty)
                             bufferGraphics.DrawImage(originalImage,
                                 0, 0);
@@ -300,8 +300,11 @@ namespace Formatic.UserInterface
                                 mCropRectangle);
                         }
                         e.Graphics.DrawImageUnscaled(bufferBitmap, 0, 0);
+                        originalImage.Dispose();
                     }
             }// end of buffer image is not null...if it is, nothing will be drawn
+            bufferGraphics.Dispose();
+            bufferBitmap.Dispose();
         }
         
     }// end of Thresholding Drawpanel
