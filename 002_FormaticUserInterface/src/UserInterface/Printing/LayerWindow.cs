@@ -216,7 +216,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                     }
                     else
                     {
-                        if (listsSides[j].mLayersList.Count > 0)
+                        if (listsSides[1].mLayersList.Count > 0)
                         {
                             addItemToComboBox(listsSides[1].mLayersList[j].mName);
                             tmpFrmName = listsSides[1].mLayersList[j].mName;
