@@ -74,6 +74,12 @@ namespace Formatic.UserInterface.UserInterface.Printing
                     {
                         //break the range using stirng.split()
                         temp = part.Split('-');
+                        int rowNo;
+                        if (!int.TryParse(temp[0], out rowNo) || !int.TryParse(temp[1], out rowNo))
+                        {
+                            MessageBox.Show("Pease enter the row index");
+                            return;
+                        }
 
                         // temp holds the two ends of the range. The first pass stores the start
                         // and checks that it is at least 1. The second pass stores the end and
@@ -113,7 +119,13 @@ namespace Formatic.UserInterface.UserInterface.Printing
                     else
                     {
                        //if the value is not a range Add to the list
-                        list.Add((int.Parse(part)-1).ToString());
+                        int rowNo;
+                        if (!int.TryParse(part, out rowNo))
+                        {
+                            MessageBox.Show("Pease enter the row index");
+                            return;
+                        }
+                        list.Add((rowNo-1).ToString());
                     }
                 }
             }//end of if statement
@@ -179,6 +191,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                                         {
                                             string temp = null;
                                             TextDesignElement dele = null;
+                                            List<TextDesignElement> replacedElements = new List<TextDesignElement>();
                                             // Holds the original text of each variable field, in
                                             // the order the fields are replaced, so the loop after
                                             // rendering can restore them.
@@ -211,6 +224,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                                                     {
                                                         tempStringArrayIndex++;
                                                         tempStringArray[tempStringArrayIndex] = ((TextDesignElement)de).getText().Replace("\r\n", "");
+                                                        replacedElements.Add(myele);
                                                         var value = dictionary[temp];
 
                                                         // Measure the line width before and after the
@@ -248,8 +262,8 @@ namespace Formatic.UserInterface.UserInterface.Printing
                                             // row's values. Only then undo the layout change and
                                             // restore the text.
                                             Bitmap tempBitmap = printArea.getPrintAreaImageForPrinting();
-                                            if (dele != null)
-                                                dele.RevertLayoutSize();
+                                            foreach (TextDesignElement replaced in replacedElements)
+                                                replaced.RevertLayoutSize();
                                             Point uLoc = printArea.getPrintAreaLocationForPrinting();
 
                                             int  imageOffsetInMm = printArea.mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA);
@@ -259,19 +273,14 @@ namespace Formatic.UserInterface.UserInterface.Printing
 
                                             int counter4 = 0;
 
-                                            // This loop must use the same filter and traversal
-                                            // order as the replacement loop above, so that
-                                            // counter4 matches each field to its own saved text.
-                                            // counter4 <= tempStringArrayIndex stops once every
-                                            // replaced field has been restored.
-                                            foreach (DesignElement de in printArea.designElements)
+                                            // This loop walks the fields replaced above, in the
+                                            // same order, so that counter4 matches each field to
+                                            // its own saved text.
+                                            foreach (TextDesignElement de in replacedElements)
                                             {
-                                                if (de is TextDesignElement && ((TextDesignElement)de).getVariable() && !string.IsNullOrEmpty(((TextDesignElement)de).getText()) && counter4 <= tempStringArrayIndex)
-                                                {
-                                                    ((TextDesignElement)de).replaceAllText(tempStringArray[counter4]);
-                                                    ((TextDesignElement)de).TextBoxWidthExtension = false;
-                                                    counter4++;
-                                                }
+                                                de.replaceAllText(tempStringArray[counter4]);
+                                                de.TextBoxWidthExtension = false;
+                                                counter4++;
                                             }
 
                                         }
