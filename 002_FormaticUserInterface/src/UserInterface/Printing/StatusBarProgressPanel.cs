@@ -67,7 +67,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                       sbdevent.Bounds.Y, closeButton.Width, closeButton.Height);
 
                 progressBar.Bounds = new Rectangle(
-                   sbdevent.Bounds.X - closeButton.Bounds.Width - 10,
+                   closeButton.Bounds.X - 10 - progressBar.Width,
                    sbdevent.Bounds.Y,
                    progressBar.Width,
                    progressBar.Height
