@@ -303,9 +303,9 @@ namespace Formatic.UserInterface.UserInterface.Printing
                                 fontSizeindex = tagText.IndexOf("'font:") + 6;//size starts from x in 'font-size:xpt'
                             }
                             int fontSizeEndIndex = 0;
-                            // At least 10 characters must follow the property name, or Substring
-                            // throws.
-                            if (tagText.Substring(fontSizeindex, 10).Contains("pt"))
+                            // Up to 10 characters after the property name are searched for the
+                            // unit.
+                            if (tagText.Substring(fontSizeindex, Math.Min(10, tagText.Length - fontSizeindex)).Contains("pt"))
                                 fontSizeEndIndex = tagText.IndexOf("pt", fontSizeindex);
                             else
                                 fontSizeEndIndex = tagText.IndexOf("px", fontSizeindex);//size ends before pt
@@ -344,7 +344,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                                 fontFamilyEndIndex = tagText.IndexOf("'", fontFamilyindex);//Font family starts ends after a Tahoma,
                             }
                             int semiColonIndex = tagText.IndexOf(";", fontFamilyindex);//Font family starts ends after a  Tahoma;
-                            if (fontFamilyEndIndex > semiColonIndex && semiColonIndex != -1)
+                            if ((fontFamilyEndIndex > semiColonIndex || fontFamilyEndIndex == -1) && semiColonIndex != -1)
                             {
                                 fontFamilyEndIndex = semiColonIndex;
                             }
@@ -397,7 +397,9 @@ namespace Formatic.UserInterface.UserInterface.Printing
                         // The end of a paragraph emits a newline run in the current style.
                         textDetails.textLine = "\n";
                         if (linesList == null) linesList = new List<TextLineDetails>();
-                        linesList.Add(textDetails);
+                        // Inside a paragraph only the closing </p> emits it, so an o:p in it adds
+                        // no second newline.
+                        if (tagText.Substring(0, 3) == "</p" || !tagsList.Exists(t => t.textLine == "<p>")) linesList.Add(textDetails);
                         textDetails.textLine = "";
                         //if newLine tag closed, close newline-only tag. 
                         //Example <p>Teku<o:p>Hello</o:p></p>. here, p and o:p tags are tags for newLine. const text Teku will be p format and nothing is delcared along with o:p
@@ -465,7 +467,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                     {
                         textDetails.isBold = false;
                     }
-                    else if (tagText.Length >= 2 && tagText.Substring(0, 2) == "<i")
+                    else if (tagText.Length >= 2 && (tagText == "<i" || tagText.StartsWith("<i ", StringComparison.Ordinal)))
                     {
                         textDetails.isItalic = true;
                     }
@@ -473,7 +475,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                     {
                         textDetails.isItalic = false;
                     }
-                    else if (tagText.Length >= 2 && tagText.Substring(0, 2) == "<u")
+                    else if (tagText.Length >= 2 && (tagText == "<u" || tagText.StartsWith("<u ", StringComparison.Ordinal)))
                     {
                         textDetails.isUnderline = true;
                     }
@@ -505,12 +507,13 @@ namespace Formatic.UserInterface.UserInterface.Printing
                             }
                             if (isSpaceOnly)
                             {
-                                // Takes as many plain characters as the raw HTML run is long. For
+                                // Takes as many plain characters as the decoded HTML run is long. For
                                 // example, "Hello" takes 5 characters from unicodeIndex. This
                                 // relies on both forms having the same length, and Substring
                                 // throws past the end of the line.
-                                textDetails.textLine = dataEncodedLines[index].Substring(unicodeIndex, tagEndIndex - textStartIndex + 1);
-                                unicodeIndex += (tagEndIndex - textStartIndex + 1);
+                                int runLength = System.Net.WebUtility.HtmlDecode(textDetails.textLine).Length;
+                                textDetails.textLine = dataEncodedLines[index].Substring(unicodeIndex, runLength);
+                                unicodeIndex += runLength;
                                 if (linesList == null) linesList = new List<TextLineDetails>();
                                 linesList.Add(textDetails);
                                 textDetails.textLine = "";
@@ -656,7 +659,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                     fontFamilyEndIndex = data.Substring(0, data.IndexOf("<body")).IndexOf("'", fontFamilyindex);//Font family starts ends after a Tahoma,
                 }
                 int semiColonIndex = data.Substring(0, data.IndexOf("<body")).IndexOf(";", fontFamilyindex);//Font family starts ends after a  Tahoma;
-                if (fontFamilyEndIndex > semiColonIndex && semiColonIndex != -1)
+                if ((fontFamilyEndIndex > semiColonIndex || fontFamilyEndIndex == -1) && semiColonIndex != -1)
                 {
                     fontFamilyEndIndex = semiColonIndex;
                 }
@@ -670,7 +673,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                 // "Courier, monospace" gives Courier.
                 int fontFamilyEndIndex = data.Substring(0, data.IndexOf("<body")).IndexOf(",", fontFamilyindex);//Font family starts ends after a Tahoma,
                 int semiColonIndex = data.Substring(0, data.IndexOf("<body")).IndexOf("\"", fontFamilyindex);//Font family starts ends after a  Tahoma;
-                if (fontFamilyEndIndex > semiColonIndex && semiColonIndex != -1)
+                if ((fontFamilyEndIndex > semiColonIndex || fontFamilyEndIndex == -1) && semiColonIndex != -1)
                 {
                     fontFamilyEndIndex = semiColonIndex;
                 }
