@@ -43,12 +43,12 @@ namespace Formatic.UserInterface.Utility.ReadWriteCsv
             int pos = 0;
             int rows = 0;
 
-            while (pos < row.LineText.Length)
+            while (pos <= row.LineText.Length)
             {
                 string value;
 
                 //Check if it starts with quotes
-                if (row.LineText[pos] == '"')
+                if (pos < row.LineText.Length && row.LineText[pos] == '"')
                 {
                     pos++;
                     //Skip quotes
@@ -96,6 +96,8 @@ namespace Formatic.UserInterface.Utility.ReadWriteCsv
                     pos++;
                 if (pos < row.LineText.Length)
                     pos++;
+                else
+                    break;
             }
 
             //Delete any unused columns
