@@ -36,7 +36,7 @@ namespace Formatic.UserInterface.Utility.ReadWriteCsv
             StringBuilder builder = new StringBuilder();
 
             bool firstColumn = true;
-            // Values containing a quote or comma are wrapped in quotes with inner quotes doubled.
+            // Values containing a quote, comma or line break are wrapped in quotes with inner quotes doubled.
             // For example, a"b,c becomes "a""b,c".
             foreach (string value in row)
             {
@@ -45,7 +45,7 @@ namespace Formatic.UserInterface.Utility.ReadWriteCsv
                     builder.Append(',');
 
                 //Escape content
-                if (value.IndexOfAny(new char[] { '"', ',' }) != -1)
+                if (value.IndexOfAny(new char[] { '"', ',', '\r', '\n' }) != -1)
                     builder.AppendFormat("\"{0}\"", value.Replace("\"", "\"\""));
                 else
                     builder.Append(value);
