@@ -213,9 +213,8 @@ namespace Veldetro.PrintingComponent
 
                 if (command is BurnAlphaCommand)
                 {
-                    // PrinterStatusChanged is raised without a null check, so a handler must be
-                    // attached before generatePrint runs or this throws NullReferenceException.
-                    PrinterStatusChanged("Pre-heating the printer head now...");
+                    // PrinterStatusChanged is raised only when a handler is attached.
+                    if (PrinterStatusChanged != null) PrinterStatusChanged("Pre-heating the printer head now...");
                     if (!cmdSetBurnAlpha(((BurnAlphaCommand)command).getBurnAlpha()))
                     {
                         VeldetroLogger.Instance.AddMessageToLog(LogType.V_TCP_IP_ERROR, "cmdSetBurnAlpha returned false");
@@ -225,7 +224,7 @@ namespace Veldetro.PrintingComponent
                 }
                 else if (command is BurnCenterCommand)
                 {
-                    PrinterStatusChanged("Pre-heating the printer head now..");
+                    if (PrinterStatusChanged != null) PrinterStatusChanged("Pre-heating the printer head now..");
                     if (!cmdSetBurnCenter(((BurnCenterCommand)command).getBurnCenter()))
                     {
                         VeldetroLogger.Instance.AddMessageToLog(LogType.V_TCP_IP_ERROR, "cmdSetBurnCenter returned false");
@@ -235,19 +234,19 @@ namespace Veldetro.PrintingComponent
                 }
                 else if (command is BurnTimeCommand)
                 {
-                    PrinterStatusChanged("Adjusting printer settings...");
+                    if (PrinterStatusChanged != null) PrinterStatusChanged("Adjusting printer settings...");
                     // Burn time and max speed return no status. A failure shows only as a message
                     // box from the reply handler.
                     cmdSetBurnTime(((BurnTimeCommand)command).getBurnTime());
                 }
                 else if (command is PrintSpeedCommand)
                 {
-                    PrinterStatusChanged("Adjusting printer settings...");
+                    if (PrinterStatusChanged != null) PrinterStatusChanged("Adjusting printer settings...");
                     cmdSetMaxSpeed(((PrintSpeedCommand)command).getPrintSpeed());
                 }
                 else if (command is MoveCommand)
                 {
-                    PrinterStatusChanged("Moving to printing position...");
+                    if (PrinterStatusChanged != null) PrinterStatusChanged("Moving to printing position...");
                     currentPos = ((MoveCommand)command).getPosition();
                     // Casting to ushort wraps negative or oversized coordinates instead of
                     // rejecting them.
@@ -258,7 +257,7 @@ namespace Veldetro.PrintingComponent
                 }
                 else if (command is TorqueForceCommand)
                 {
-                    PrinterStatusChanged("Moving printhead down to print...");
+                    if (PrinterStatusChanged != null) PrinterStatusChanged("Moving printhead down to print...");
 
                     // Move to CmdTorqueForce
                     if (!cmdSetTorqueForce(((TorqueForceCommand)command).getTorque()))
@@ -293,7 +292,7 @@ namespace Veldetro.PrintingComponent
                 }
                 else if (command is SendDataCommand)
                 {
-                    PrinterStatusChanged("Printing printjob image...");
+                    if (PrinterStatusChanged != null) PrinterStatusChanged("Printing printjob image...");
 
                     // Instance is used here so the wakeup and torque request go to the same
                     // singleton as the rest of the sequence.
