@@ -588,6 +588,7 @@ namespace Veldetro.PrintingComponent
                 // Any exception, including the timeout above, is shown to the user here and is not
                 // passed to the caller.
                 MessageBox.Show("The exception: " + ex.Message);
+                return false;
             }
             finally
             {
