@@ -69,7 +69,8 @@ namespace Veldetro.MessageSystem
             // PRINTINGDONE closes by itself after two seconds (Interval 2000 ms) as if OK were
             // pressed. This is a Windows Forms timer, so Tick runs on the UI thread from the
             // message loop that ShowDialog pumps, and that is why the handler can close the modal
-            // form. The handler is added once per display and removed again in msgTimer_Tick.
+            // form. The handler is added once per display and removed again in msgTimer_Tick, or
+            // once the dialog is closed first.
             if (Type == VeldetroMessageTypes.PRINTINGDONE)
             {
                 msgTimer.Interval = (int)TimeSpan.FromSeconds(2.0).TotalMilliseconds;
@@ -106,6 +107,8 @@ namespace Veldetro.MessageSystem
                     ReturnValue = VeldetroMessageResult.USERGUIDE;
                     break;
             }
+            msgTimer.Stop();
+            msgTimer.Tick -= new EventHandler(msgTimer_Tick);
 
             // Runs after every dialog that was shown. A checked repeat box switches the message
             // off, an unchecked one switches it back on, and in both cases SetMessageState saves
@@ -270,6 +273,8 @@ namespace Veldetro.MessageSystem
                     ReturnValue = VeldetroMessageResult.USERGUIDE;
                     break;
             }
+            msgTimer.Stop();
+            msgTimer.Tick -= new EventHandler(msgTimer_Tick);
             if (((MessageForm1)oMsgForm).IsRepeatOptionChecked()) SetMessageState(Type, false);
             else SetMessageState(Type, true);
 
