@@ -984,6 +984,7 @@ namespace Veldetro.UpdateSystem
                 catch (Exception e)
                 {
                     Logging::VeldetroLogger.Instance.AddMessageToLog(Logging::LogType.ERROR, "Error starting application update process: " + e.ToString());
+                    return (ClientUpdateSvcErrors.INTERNALAPPLICATIONERROR);
                 }
             }
 
