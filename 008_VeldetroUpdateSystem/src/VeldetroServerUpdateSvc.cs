@@ -24,7 +24,7 @@ namespace Veldetro.UpdateSystem
         private ClientSystemSpecifications Info;
 
         /// <summary>
-        /// The instance is rebuilt whenever the service client is null. After a missing or bad
+        /// The instance is rebuilt whenever the service client is null or faulted. After a missing or bad
         /// config file, each access rereads the config file and logs initialization again, until a
         /// client is created.
         /// </summary>
@@ -32,6 +32,13 @@ namespace Veldetro.UpdateSystem
         {
             get
             {
+                if ((oUSUC != null) && (oUSUC.oUCS != null) && (oUSUC.oUCS.State == CommunicationState.Faulted))
+                {
+                    oUSUC.oUCS.Abort();
+                    ClientSystemSpecifications oldInfo = oUSUC.Info;
+                    oUSUC = new VeldetroServerUpdateSvc();
+                    oUSUC.Info = oldInfo;
+                }
                 if ((oUSUC == null) || (oUSUC.oUCS == null))
                 {
                     oUSUC = new VeldetroServerUpdateSvc();
