@@ -328,7 +328,7 @@ namespace Veldetro.Utility
             string[] values, tempValues;
 
             // With 2 data rows (3 lines), RowIndex 2 or higher adds a fourth line, which is then
-            // written at RowIndex + 1.
+            // written as the last line.
             if (RowIndex >= csvObjectVal.FileData.Length - 1)
             {
                 tempValues = new string[csvObjectVal.FileData.Length + 1];
@@ -336,6 +336,7 @@ namespace Veldetro.Utility
                     csvObjectVal.FileData.Length);
 
                 csvObjectVal.FileData = tempValues;
+                RowIndex = csvObjectVal.FileData.Length - 2;
 
                 if (ColumnIndex == 0)
                 {
@@ -343,7 +344,8 @@ namespace Veldetro.Utility
                 }
                 else
                 {
-                    values = csvObjectVal.FileData[RowIndex + 1].Split(',');
+                    values = csvObjectVal.FileData[RowIndex + 1] == null
+                        ? new string[0] : csvObjectVal.FileData[RowIndex + 1].Split(',');
 
                     tempValues = new string[values.Length + 1];
                     Array.Copy(values, tempValues, values.Length);
