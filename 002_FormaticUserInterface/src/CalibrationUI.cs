@@ -36,6 +36,7 @@ namespace Formatic.UserInterface
 
             if (!ApplicationProfile.mDummyMode && !Printer.Instance.LoopUntilOnline())
             {
+                ApplicationProfile.isControlFromPrintGiven = false;
                 return false;
             }
             Printer.Instance.cmdSelect(true);
