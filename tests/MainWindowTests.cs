@@ -324,6 +324,17 @@ namespace FormaticUI.Tests
                     for (int y = 0; y < picture.Height && !drawn; y += 2)
                         drawn = picture.GetPixel(x, y).ToArgb() == foil.ToArgb();
                 Assert.True(drawn);
+                // The material texture setting textures the design screen only; the preview draws
+                // as before.
+                ApplicationProfile.variableFoilFlag = true;
+                try
+                {
+                    Call(preview, "pnlPreview_Paint", panel, new PaintEventArgs(g, panel.ClientRectangle));
+                }
+                finally
+                {
+                    ApplicationProfile.variableFoilFlag = false;
+                }
             }
             Assert.Equal(nav.mFrmDesign.mPnlDesign.getZoomRatio(), nav.mTabData.mJobProfile.mZoomRatio);
 
@@ -391,6 +402,15 @@ namespace FormaticUI.Tests
             grid.Rows.Add("Bert");
             Assert.True(data.mFrmDesignDatabase.saveDatabase());
             Assert.Equal(new[] { "Name\t", "Anna\t", "Bert\t" }, File.ReadAllLines(Path.Combine(folder, "letters.database.txt")));
+            // Saved as itself, the design keeps its rows.
+            WhenShown("DialogForm", box =>
+            {
+                WindowUser.Controls(box).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = Path.Combine(folder, "letters.upf");
+                WhenShown("MessageBoxForm", ask => WindowUser.Controls(ask).OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                WindowUser.Controls(box).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            Assert.True(nav.saveFile(true));
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(folder, "letters.database.txt")).Length);
 
             int before = jobsPrinted;
             Module1.Device.PressedButtons = 2;
