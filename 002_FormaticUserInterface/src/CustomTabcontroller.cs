@@ -6,7 +6,7 @@ namespace Formatic.UserInterface
 {
     public delegate void ClickEventHandler(object sender, EventArgs e);
 
-    public enum DEPTH_LEVEL { APA, SIDE, PRINTAREA, DESIGNELEMENT, CONTROL_PANEL_OQ = APA };
+    public enum DEPTH_LEVEL { APA, SIDE, PRINTAREA, DESIGNELEMENT };
 
     internal enum DESIGN_MODE { NORMAL, INSERT_TEXT, INSERT_IMAGE, EDIT_TEXT, ROTATE, DRAG_ELEMENT, DRAG_PANEL, DRAG_GUIDELINE, DRAW_TEXTBOX, SCALE };
 

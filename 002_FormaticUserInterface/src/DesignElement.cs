@@ -90,7 +90,7 @@ namespace Formatic.UserInterface
         /// </summary>
         protected void rotate(Graphics g, DEPTH_LEVEL dLevel)
         {
-            if (dLevel == DEPTH_LEVEL.CONTROL_PANEL_OQ)
+            if (dLevel == DEPTH_LEVEL.APA)
             {
                 //for Render
                 g.TranslateTransform(getAbsXOffset() + mLayoutRectangle.Width / 2, getAbsYOffset() + mLayoutRectangle.Height / 2);
