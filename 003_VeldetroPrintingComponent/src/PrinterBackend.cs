@@ -701,14 +701,14 @@ namespace Veldetro.PrintingComponent
             String[] lines = System.IO.File.ReadAllLines(pcStrFirmwareFile);
             int NumLines = lines.Length;
 
-            byte[] foo = System.IO.File.ReadAllBytes(pcStrFirmwareFile);
+            byte[] firmwareData = System.IO.File.ReadAllBytes(pcStrFirmwareFile);
 
             // The header carries the file's text line count, high byte first. The cast keeps only
             // the low 8 bits, so 300 lines becomes 0x01, 0x2C. The raw file bytes follow as a
             // separate write.
             byte[] updateFirmware = new byte[] { (byte)27, (byte)'Z', (byte)(NumLines >> 8), (byte)((NumLines << 8) >> 8) };
             SendData(updateFirmware);
-            SendData(foo);
+            SendData(firmwareData);
         }
 
         public void UniqueID()
