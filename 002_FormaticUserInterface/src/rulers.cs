@@ -74,7 +74,7 @@ namespace Formatic.UserInterface
             int count = 10;
             float start = 0;
             float unitCount = 0;
-            float whiteAreaStarso= 1;
+            float inchNumber= 1;
 
             if ((float)frmDesign.mPnlDesign.getZoomRatio() < 0)
             {
@@ -83,7 +83,7 @@ namespace Formatic.UserInterface
             float ratio = (float)(frmDesign.mPnlDesign.getZoomRatio());
 
             int firstFullLine;
-            int secondbFullLine;
+            int secondFullLine;
             int thirdFullLine;
           
             float stepAmount;
@@ -95,14 +95,14 @@ namespace Formatic.UserInterface
                 smallStepAmount = (float)(UnitConverterAPI.inchesToDots(1) * ratio) / 16;
                 count = 1;
                 firstFullLine = 4;
-                secondbFullLine = 8;
+                secondFullLine = 8;
                 thirdFullLine = 16;
             }
             else
             {
                 smallStepAmount = (float)(UnitConverterAPI.mmToDots(1) * ratio);
                 firstFullLine = 1;
-                secondbFullLine = 5;
+                secondFullLine = 5;
                 thirdFullLine = 10;
             }
             //The combined array of both white areas and gray areas.
@@ -222,7 +222,7 @@ namespace Formatic.UserInterface
                                 g.DrawLine(Pens.Black, rulersWidth - blackAreaWidth, start, rulersWidth - 10, start);
                             }
                         }
-                        else if (count == secondbFullLine)
+                        else if (count == secondFullLine)
                         {
                             if (bHorizontal)
                             {
@@ -239,8 +239,8 @@ namespace Formatic.UserInterface
                             string number;
                             if (ApplicationProfile.mUnits == MEASUREMENT_UNIT.INCH)
                             {
-                                number = whiteAreaStarso.ToString();
-                                whiteAreaStarso++;
+                                number = inchNumber.ToString();
+                                inchNumber++;
                             }
                             else
                                 number = (unitCount).ToString();
@@ -288,7 +288,7 @@ namespace Formatic.UserInterface
                 // Counters restart for each span, so numbering is relative to that span's start.
                 // Inch labels restart from 0 rather than 1.
                 unitCount = 0;
-                whiteAreaStarso = 0;
+                inchNumber = 0;
                 count = 10;
             }
 
