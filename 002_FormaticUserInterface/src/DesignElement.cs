@@ -115,10 +115,9 @@ namespace Formatic.UserInterface
 
         internal void drawSelectionRectangle(Graphics g, Boolean test)
         {
-            // Added to fix zoom scaling
+            // The marks are drawn at the design's zoom.
             Single mZoomRatio = mParent.mParent.mParent.mParent.mParent.mZoomRatio;
 
-            // Added to fix zoom scaling issue
             Region clipRegion = g.Clip.Clone();
             // The clip is cleared so handles outside the frame are still drawn. It is put back
             // before the last mark.
@@ -595,7 +594,6 @@ namespace Formatic.UserInterface
             Int32 offsetLimit = (mLayoutRectangle.X - axisRect.X);
             Int32 widthLimit = (this.mParent.getWidth() - (mLayoutRectangle.Width - ((mLayoutRectangle.X + mLayoutRectangle.Width) - (axisRect.X + axisRect.Width))));
 
-            // Fixed for negative offset issue in design phase   
             if (this is ImageDesignElement || this is TextDesignElement)
             {
                 // Images and text may stick out by half their width on each side. Example: width
@@ -657,7 +655,7 @@ namespace Formatic.UserInterface
             Int32 offsetLimit = (mLayoutRectangle.Y - axisRect.Y);
             Int32 heightLimit = (this.mParent.getHeight() - (mLayoutRectangle.Height - ((mLayoutRectangle.Y + mLayoutRectangle.Height) - (axisRect.Y + axisRect.Height))));
 
-            // Fixed for negative offset issue in design phase
+            // Images and text may stick out by half their height on each side.
             if (this is ImageDesignElement || this is TextDesignElement)
             {
                 offsetLimit -= (mLayoutRectangle.Height / 2);
