@@ -9,7 +9,7 @@ mkdir -p stubs/wininet/bin
 [ -f stubs/wininet/bin/libwininet.so ] || gcc -shared -fPIC -O2 -o stubs/wininet/bin/libwininet.so stubs/wininet/wininet.c
 dotnet build FormaticUI.csproj -c Release -nologo -v q
 dotnet build stubs/UpdateServer/UpdateServer.csproj -c Release -nologo -v q
-bash 002_FormaticUserInterface/Databases/install.sh
+bash Formatic.UserInterface/Databases/install.sh
 mono stubs/UpdateServer/bin/Release/net48/UpdateServer.exe App.config > bin/update-server.log 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT

@@ -19,7 +19,7 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # The run's LocalApplicationData (logs, settings, database) is a folder of its own.
 export XDG_DATA_HOME="$(mktemp -d)"
 trap 'rm -rf "$XDG_DATA_HOME"' EXIT
-bash 002_FormaticUserInterface/Databases/install.sh
+bash Formatic.UserInterface/Databases/install.sh
 run() { LD_LIBRARY_PATH="$PWD/tests/bin/Release/net48" MONO_IOMAP=all timeout 900 xvfb-run -a mono "$runner" tests/bin/Release/net48/FormaticUI.Tests.dll -parallel none "$@"; }
 # Mono 6.8 at times hangs unloading the tests' application domain once every test has run (its
 # timer thread aborted in the middle of a sort): a run the timeout stops is run once more.

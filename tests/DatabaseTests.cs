@@ -25,7 +25,7 @@ namespace FormaticUI.Tests
         public void Install()
         {
             string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..",
-                "002_FormaticUserInterface", "Databases", "install.sh"));
+                "Formatic.UserInterface", "Databases", "install.sh"));
             using (Process install = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false }))
             {
                 install.WaitForExit();

@@ -1,5 +1,5 @@
 // Stand-in for the maker's update server, which these machines don't have. It serves the update
-// service of 008_VeldetroUpdateSystem (its contract: VeldetroUpdateSvcRef/Reference.cs) over
+// service of Veldetro.UpdateSystem (its contract: VeldetroUpdateSvcRef/Reference.cs) over
 // wsHttpBinding without security, at the client endpoint address of the program's config file,
 // which must be on this machine. Everything comes from and goes to one folder:
 //   Firmware/<name>_<version>.<ext>    firmware files; the newest version is offered
