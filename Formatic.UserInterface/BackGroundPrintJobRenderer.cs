@@ -889,7 +889,7 @@ namespace Formatic.UserInterface
                 }
 
                 // white spaces shorter than 30mm are printed together with the next block
-                if (i != arr.Length && countDecreaseCounter < UnitConverterAPI.mmToDots((double)30))
+                if (i != arr.Length && countDecreaseCounter < UnitConverterAPI.mmToDots(30))
                 {
                     // continue keeps start, so the next inked run is joined to this block and the
                     // gap travels as blank columns.
@@ -1091,7 +1091,7 @@ namespace Formatic.UserInterface
                 }
 
                 // white spaces shorter than 30mm are printed together with the next block
-                if (i != arr.Length && countDecreaseCounter < UnitConverterAPI.mmToDots((double)30))
+                if (i != arr.Length && countDecreaseCounter < UnitConverterAPI.mmToDots(30))
                 {
                     // continue keeps start, so the next inked run is joined to this block and the
                     // gap travels as blank columns.
@@ -1163,7 +1163,7 @@ namespace Formatic.UserInterface
             for (int i = 0; i < bmpData.Height; i++)
             {
                 // pointer to the start of the current row
-                byte* colPointer = (byte*)((byte*)rowPointer + (i * bmpData.Stride));
+                byte* colPointer = rowPointer + (i * bmpData.Stride);
                 // for each pixel in the ith row (1 byte for BGR color)
                 for (int j = 0; j < bmpData.Width; j++)
                 {
@@ -1177,7 +1177,7 @@ namespace Formatic.UserInterface
                         // from the most significant bit of each byte down. Example: with an image
                         // 500 rows tall, top is 86. Row 0 then sets mask 0x02 in byte 10, and row
                         // 499 sets mask 0x40 in byte 73.
-                        arr[j][(i + top) / 8] |= (byte)((byte)1 << (7 - ((i + top) % 8)));
+                        arr[j][(i + top) / 8] |= (byte)(1 << (7 - ((i + top) % 8)));
                     }
                     
                     // The pointer steps three bytes per pixel, so the bitmap must be 24 bpp.
@@ -1214,7 +1214,7 @@ namespace Formatic.UserInterface
             for (int i = 0; i < bmpData.Height; i++)
             {
                 // pointer to the start of the current row
-                byte* p = (byte*)((byte*)rowPointer + (i * bmpData.Stride));
+                byte* p = rowPointer + (i * bmpData.Stride);
                 // for each pixel in the ith row (1 byte for BGR color)
                 for (int j = 0; j < bmpData.Width; j++)
                 {
@@ -1222,7 +1222,7 @@ namespace Formatic.UserInterface
                     // Same darkness rule and same 24 bpp layout as the spine converter.
                     if (*p < 150 && *(p + 1) < 150 && *(p + 2) < 150)
                     {
-                        arr[j][(i) / 8] |= (byte)((byte)1 << (7 - ((i) % 8)));
+                        arr[j][(i) / 8] |= (byte)(1 << (7 - ((i) % 8)));
                     }
 
                     p += 3;
@@ -1288,7 +1288,7 @@ namespace Formatic.UserInterface
             {
                 return new Bitmap[1] { img };
             }
-            int numOfImages = (int)Math.Ceiling((float)img.Height / (float)ApplicationProfile.mPrintHeadHeight);
+            int numOfImages = (int)Math.Ceiling(img.Height / (float)ApplicationProfile.mPrintHeadHeight);
             int remainder = img.Height % ApplicationProfile.mPrintAreaHeight;
             int width = img.Width;
             int height = ApplicationProfile.mPrintHeadHeight;
@@ -1389,7 +1389,7 @@ namespace Formatic.UserInterface
             // height. When the remainder is above 0, the last band is remainder rows tall.
             // Example: 1000 rows with head and print area height 672 give 2 bands, and the second
             // has 328 rows.
-            int numOfImages = (int)Math.Ceiling((float)img.Height / (float)ApplicationProfile.mPrintHeadHeight);
+            int numOfImages = (int)Math.Ceiling(img.Height / (float)ApplicationProfile.mPrintHeadHeight);
             int remainder = img.Height % ApplicationProfile.mPrintAreaHeight;
 
             if (remainder > 0)
@@ -2471,7 +2471,7 @@ namespace Formatic.UserInterface
                 // This is integer division, so entries beyond the last full row are not printed.
                 // Example: 12 entries with 3 per row give 4 rows. A numOfPrintJobs of 0 throws
                 // DivideByZeroException, which is handled by the catch.
-                int numOfPrints = (int)(profilePrintingJobs.Count / numOfPrintJobs);
+                int numOfPrints = profilePrintingJobs.Count / numOfPrintJobs;
 
                 for (int steps = 0; steps < numOfPrints; steps++)
                 {

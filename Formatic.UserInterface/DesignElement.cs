@@ -154,12 +154,12 @@ namespace Formatic.UserInterface
             if (this is TextDesignElement)
             {
                 // Added to fix zoom scaling
-                g.DrawRectangle(p, (Single)(mLayoutRectangle.X + xtmp) * mZoomRatio, (Single)(mLayoutRectangle.Y + ytmp) * mZoomRatio, (Single)mLayoutRectangle.Width * mZoomRatio, (Single)mLayoutRectangle.Height * mZoomRatio);
+                g.DrawRectangle(p, (mLayoutRectangle.X + xtmp) * mZoomRatio, (mLayoutRectangle.Y + ytmp) * mZoomRatio, mLayoutRectangle.Width * mZoomRatio, mLayoutRectangle.Height * mZoomRatio);
             }
             else
             {
                 // Added to fix zoom scaling
-                g.DrawRectangle(p, (Single)(mLayoutRectangle.X + xtmp) * mZoomRatio, (Single)(mLayoutRectangle.Y + ytmp) * mZoomRatio, (Single)mLayoutRectangle.Width * mZoomRatio, (Single)mLayoutRectangle.Height * mZoomRatio);
+                g.DrawRectangle(p, (mLayoutRectangle.X + xtmp) * mZoomRatio, (mLayoutRectangle.Y + ytmp) * mZoomRatio, mLayoutRectangle.Width * mZoomRatio, mLayoutRectangle.Height * mZoomRatio);
             }
 
             // Added to draw handles
@@ -1092,8 +1092,8 @@ namespace Formatic.UserInterface
             Matrix m = new Matrix();
             m.Reset();
             m.Translate(mLayoutRectangle.X + mParent.getAbsXOffset(DEPTH_LEVEL.SIDE) + mLayoutRectangle.Width / 2, mLayoutRectangle.Y + mParent.getAbsYOffset(DEPTH_LEVEL.SIDE) + mLayoutRectangle.Height / 2);
-            m.Rotate((Int32)(-(Int32)mAngle));
-            m.Translate((Int32)(-(mLayoutRectangle.X + mParent.getAbsXOffset(DEPTH_LEVEL.SIDE) + mLayoutRectangle.Width / 2)), (Int32)(-(mLayoutRectangle.Y + mParent.getAbsYOffset(DEPTH_LEVEL.SIDE) + mLayoutRectangle.Height / 2)));
+            m.Rotate(-(Int32)mAngle);
+            m.Translate(-(mLayoutRectangle.X + mParent.getAbsXOffset(DEPTH_LEVEL.SIDE) + mLayoutRectangle.Width / 2), -(mLayoutRectangle.Y + mParent.getAbsYOffset(DEPTH_LEVEL.SIDE) + mLayoutRectangle.Height / 2));
 
             Point p = new Point();
             p.X = (Int32)(m.Elements[0] * tmpX + m.Elements[2] * tmpY + (Int32)m.Elements[4]);
@@ -1155,7 +1155,7 @@ namespace Formatic.UserInterface
             Matrix m = new Matrix();
             m.Reset();
             m.Translate(mParent.getAbsXOffset(DEPTH_LEVEL.APA) + mLayoutRectangle.X + mLayoutRectangle.Width / 2, mParent.getAbsYOffset(DEPTH_LEVEL.APA) + mLayoutRectangle.Y + mLayoutRectangle.Height / 2);
-            m.Rotate((Int32)angle);
+            m.Rotate(angle);
             m.Translate(-(mParent.getAbsXOffset(DEPTH_LEVEL.APA) + mLayoutRectangle.X + mLayoutRectangle.Width / 2), -(mParent.getAbsYOffset(DEPTH_LEVEL.APA) + mLayoutRectangle.Y + mLayoutRectangle.Height / 2));
 
             Point p = new Point();

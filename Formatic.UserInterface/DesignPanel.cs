@@ -3106,8 +3106,8 @@ namespace Formatic.UserInterface
 
             // Integer division rounds toward zero. Example: grid 50 turns 137 into 100 and −37
             // into 0. The grid size must be nonzero.
-            X = ApplicationProfile.getGridSize() * (int)(X / (int)ApplicationProfile.getGridSize());
-            Y = ApplicationProfile.getGridSize() * (int)(Y / (int)ApplicationProfile.getGridSize());
+            X = ApplicationProfile.getGridSize() * (X / ApplicationProfile.getGridSize());
+            Y = ApplicationProfile.getGridSize() * (Y / ApplicationProfile.getGridSize());
         }
 
         public void moveLayer(string layerName)

@@ -413,12 +413,12 @@ namespace Formatic.UserInterface
                     if (sender == txtWidth)
                     {
                         elem.setWidth(dots);
-                        if (elem is ImageDesignElement) ((ImageDesignElement)elem).setWidth((float)dots);
+                        if (elem is ImageDesignElement) ((ImageDesignElement)elem).setWidth(dots);
                     }
                     else
                     {
                         elem.setHeight(dots);
-                        if (elem is ImageDesignElement) ((ImageDesignElement)elem).setHeight((float)dots);
+                        if (elem is ImageDesignElement) ((ImageDesignElement)elem).setHeight(dots);
                     }
                 }
                 else

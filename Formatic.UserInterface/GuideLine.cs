@@ -124,7 +124,7 @@ namespace Formatic.UserInterface
         public void setPos(int tmpX, int tmpY)
         {
             // Type value 0 is handled as vertical, so only X is kept. Any other value keeps Y.
-            if ((int)mType == 0)
+            if (mType == 0)
                 mValue = tmpX;
             else
                 mValue = tmpY;
@@ -167,7 +167,7 @@ namespace Formatic.UserInterface
 
         public Point getPos()
         {
-            if ((int)mType == 0)
+            if (mType == 0)
                 return new Point(mValue, 0);
             else
                 return new Point(0, mValue);
@@ -196,7 +196,7 @@ namespace Formatic.UserInterface
                 lColor.Color = Color.DarkBlue;
                                                 
             // Only the position is scaled: a value of 100 at zoom 1.5 draws at pixel 150.
-            if ((int)mType == 0)
+            if (mType == 0)
                 g.DrawLine(lColor, mValue * mParent.mParent.mZoomRatio, 0, mValue * mParent.mParent.mZoomRatio, mSize);
             else
                 g.DrawLine(lColor, 0, mValue * mParent.mParent.mZoomRatio, mSize, mValue * mParent.mParent.mZoomRatio);

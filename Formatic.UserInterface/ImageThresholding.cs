@@ -881,7 +881,7 @@ namespace Formatic.UserInterface
 				// Only one side changes, and it is scaled from its own current value. For example,
 				// with 16:09 the factor is about 1.778 and height 10 becomes 5.625. With 03:04 the
 				// factor is 0.75 and width 8 becomes 6.
-				float multiplicationFactor = (float)_aspectRatioW / (float)_aspectRatioH;
+				float multiplicationFactor = _aspectRatioW / (float)_aspectRatioH;
 
 
 				if (multiplicationFactor >= 1)

@@ -425,7 +425,7 @@ namespace Formatic.UserInterface
                         return;
                     // There is one dotted line at the top of each print-head band, starting at the
                     // top edge. Example: height 250, head 100 gives lines at 0, 100 and 200.
-                    int tempSectionCount = (int)Math.Ceiling((double)height / (double)ApplicationProfile.mPrintHeadHeight);
+                    int tempSectionCount = (int)Math.Ceiling(height / (double)ApplicationProfile.mPrintHeadHeight);
                     int tempSectionRemainder = height % ApplicationProfile.mPrintAreaHeight;
                     int tempSectionHeight = ApplicationProfile.mPrintHeadHeight;
 
@@ -1098,7 +1098,7 @@ namespace Formatic.UserInterface
                         {
                             if (selPoint.Y <= mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA))
                             {
-                                setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
+                                setRelYOffset(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA));
                                 // tmpTop_Left still holds the old top because it was read before
                                 // setRelYOffset. Example: old top 300, parent top 100 gives height
                                 // +200.
@@ -1108,7 +1108,7 @@ namespace Formatic.UserInterface
                             }
                             else
                             {
-                                setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
+                                setRelYOffset(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA));
                                 height += tmpTop_Left.Y - selPoint.Y;
                                 mInitialScalePoint.X = selPoint.X;
                                 mInitialScalePoint.Y = selPoint.Y;
@@ -1117,7 +1117,7 @@ namespace Formatic.UserInterface
                         else if (tmpTop_Left.Y - selPoint.Y < 0 && selPoint.Y < tmpTop_Left.Y + height)
                         {
                             height += tmpTop_Left.Y - selPoint.Y;
-                            setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
+                            setRelYOffset(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA));
                             mInitialScalePoint.X = selPoint.X;
                             mInitialScalePoint.Y = selPoint.Y;
                         }
@@ -1128,14 +1128,14 @@ namespace Formatic.UserInterface
                     {
                         if (selPoint.Y <= mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA))
                         {
-                            setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
+                            setRelYOffset(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA));
                             height += tmpTop_Left.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA);
                             mInitialScalePoint.X = xOffset;
                             mInitialScalePoint.Y = selPoint.Y;
                         }
                         else
                         {
-                            setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
+                            setRelYOffset(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA));
                             height += tmpTop_Left.Y - selPoint.Y;
                             mInitialScalePoint.X = selPoint.X;
                             mInitialScalePoint.Y = selPoint.Y;
@@ -1144,7 +1144,7 @@ namespace Formatic.UserInterface
                     else if (tmpTop_Left.Y - selPoint.Y < 0 && selPoint.Y < tmpTop_Left.Y + height)
                     {
                         height += tmpTop_Left.Y - selPoint.Y;
-                        setRelYOffset((int)(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA)));
+                        setRelYOffset(selPoint.Y - mParent.mParent.getAbsYOffset(DEPTH_LEVEL.APA));
                         mInitialScalePoint.X = selPoint.X;
                         mInitialScalePoint.Y = selPoint.Y;
                     }

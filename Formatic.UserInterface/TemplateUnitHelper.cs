@@ -88,7 +88,7 @@ namespace Formatic.UserInterface
         public static float getMinimumHeight()
         {
             return ApplicationProfile.mUnits != UnitsMesurement.MM ?
-                 (float)(minimumHeight / mmtoInch) : (float)minimumHeight;
+                 (float)(minimumHeight / mmtoInch) : minimumHeight;
 
         }
 
@@ -96,30 +96,30 @@ namespace Formatic.UserInterface
         {
 
             return ApplicationProfile.mUnits != UnitsMesurement.MM ?
-                (float)(maximumWidth / mmtoInch) : (float)maximumWidth;
+                (float)(maximumWidth / mmtoInch) : maximumWidth;
         }
         public static float getMinimumWidth()
         {
 
             return ApplicationProfile.mUnits != UnitsMesurement.MM ?
-                (float)(minimumWidth / mmtoInch) : (float)minimumWidth;
+                (float)(minimumWidth / mmtoInch) : minimumWidth;
         }
         public static float getMaximumHeight()
         {
 
             return ApplicationProfile.mUnits != UnitsMesurement.MM ?
-                (float)(maximumHeight / mmtoInch) : (float)maximumHeight;
+                (float)(maximumHeight / mmtoInch) : maximumHeight;
         }
         public static float getMaximumHeightAndWidth()
         {
             return ApplicationProfile.mUnits != UnitsMesurement.MM ?
-                (float)(maximumheightWidth / mmtoInch) : (float)maximumheightWidth;
+                (float)(maximumheightWidth / mmtoInch) : maximumheightWidth;
         }
         public static float getMinimumSpineWidth()
         {
 
             return ApplicationProfile.mUnits != UnitsMesurement.MM ?
-                (float)(minimumSpineWidth / (mmtoInch)) : (float)minimumSpineWidth;
+                (float)(minimumSpineWidth / (mmtoInch)) : minimumSpineWidth;
 
         }
         #endregion

@@ -166,7 +166,7 @@ namespace Formatic.UserInterface
             {
                 // With no areas registered, one span covers the whole ruler so ticks are still
                 // drawn.
-                whiteAreaArray.Add(new whiteArea((int)0, (int)(width / ratio)));
+                whiteAreaArray.Add(new whiteArea(0, (int)(width / ratio)));
             }
 
             //Show the white areas on the horizontal ruler.

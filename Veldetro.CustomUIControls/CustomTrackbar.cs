@@ -149,7 +149,7 @@ namespace Veldetro.CustomUIControls
                 // The line is 60 + 2 * 4 = 68 px wide and maps 0 to Maximum, not Minimum to
                 // Maximum. A click 34 px in gives 34 / 68 * 400 = 200. Anything left of about 8.5
                 // px falls under 50 and is clamped to Minimum.
-                Value = (int)(((float)(e.X - lineStartPointX) / (float)(lineLength + 2 * thumbWidth)) * Maximum);
+                Value = (int)(((e.X - lineStartPointX) / (float)(lineLength + 2 * thumbWidth)) * Maximum);
                 if (Value < Minimum) Value = Minimum;
                 else if (Value > Maximum) Value = Maximum;
 
@@ -237,7 +237,7 @@ namespace Veldetro.CustomUIControls
             // The thumb moves only over lineLength, so its 8 px width stays on the line. With
             // Value 200 the offset is 200 / 400 * 60 = 30 px, and at Maximum the right edge lands
             // on the 68 px end.
-            int offset = (int)(((float)Value / (float)(Maximum)) * lineLength);
+            int offset = (int)((Value / (float)(Maximum)) * lineLength);
 
             Point thumbBasePoint = lineStartPoint;
             thumbBasePoint.X += offset;
@@ -277,7 +277,7 @@ namespace Veldetro.CustomUIControls
                 {
                     mouseDownFlag = true;
                     
-                    Value = (int)(((float)(e.X - lineStartPointX) / (float)(lineLength + 2 * thumbWidth)) * Maximum);
+                    Value = (int)(((e.X - lineStartPointX) / (float)(lineLength + 2 * thumbWidth)) * Maximum);
                     if (Value < Minimum) Value = Minimum;
                     else if (Value > Maximum) Value = Maximum;
 

@@ -78,7 +78,7 @@ namespace Veldetro.PrintingComponent
         private bool GetBit(byte[] arr, int argWordNumber, int argBitNumber)
         {
             //divide bits into byte array i.e 4 byte chunk and get result
-            int ByteNumber = (int)argWordNumber * 4 + (int)Math.Floor((double) (argBitNumber/8.0));
+            int ByteNumber = argWordNumber * 4 + (int)Math.Floor((double) (argBitNumber/8.0));
 
             // Bit position inside the chosen byte, 0 to 7.
             int offset = argBitNumber % 8;

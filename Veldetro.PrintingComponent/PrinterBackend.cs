@@ -639,7 +639,7 @@ namespace Veldetro.PrintingComponent
             // BitConverter returns the value in machine byte order, which is little-endian on
             // Windows. The command sends the high byte first, so 600 goes out as 0x02, 0x58.
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] writeHeadLengthInfo = new byte[] { (byte)27, (byte)'W', 24, (byte)0, (byte)0 };
+            byte[] writeHeadLengthInfo = new byte[] { 27, (byte)'W', 24, 0, 0 };
             writeHeadLengthInfo[3] = lowHigh[1];//high byte
             writeHeadLengthInfo[4] = lowHigh[0];//low byte
             SendData(writeHeadLengthInfo);
@@ -650,7 +650,7 @@ namespace Veldetro.PrintingComponent
             byte[] xlowHigh = BitConverter.GetBytes(x);
             byte[] ylowHigh = BitConverter.GetBytes(y);
             // Each coordinate is sent high byte first. X is sent before Y.
-            byte[] setHeadPosition = new byte[] { (byte)27, (byte)'$', xlowHigh[1], xlowHigh[0], ylowHigh[1], ylowHigh[0] };
+            byte[] setHeadPosition = new byte[] { 27, (byte)'$', xlowHigh[1], xlowHigh[0], ylowHigh[1], ylowHigh[0] };
             SendData(setHeadPosition);
         }
 
@@ -666,7 +666,7 @@ namespace Veldetro.PrintingComponent
 
             byte[] lowHigh = BitConverter.GetBytes(depth);
             // The depth is sent high byte first, followed by the torque byte.
-            byte[] command = new byte[] { (byte)29, (byte)'$', lowHigh[1], lowHigh[0], torque };
+            byte[] command = new byte[] { 29, (byte)'$', lowHigh[1], lowHigh[0], torque };
 
             SendData(command);
         }
@@ -675,7 +675,7 @@ namespace Veldetro.PrintingComponent
             if (miliseconds < 0 || miliseconds > 1000)
                 throw new ArgumentException("miliseconds must be between 0 to 1000");
             byte[] lowHigh = BitConverter.GetBytes(miliseconds);
-            byte[] command = new byte[] { (byte)27, (byte)'p', 0, (byte)0, (byte)0 };
+            byte[] command = new byte[] { 27, (byte)'p', 0, 0, 0 };
             command[3] = lowHigh[1];//high byte
             command[4] = lowHigh[0];//low byte
             SendData(command);
@@ -686,7 +686,7 @@ namespace Veldetro.PrintingComponent
         /// </summary>
         public void DotDetection()
         {
-            byte[] requestStatus = new byte[2] { (byte)27, (byte)0x64 };
+            byte[] requestStatus = new byte[2] { 27, 0x64 };
             SendData(requestStatus);
         }
 
@@ -706,7 +706,7 @@ namespace Veldetro.PrintingComponent
             // The header carries the file's text line count, high byte first. The cast keeps only
             // the low 8 bits, so 300 lines becomes 0x01, 0x2C. The raw file bytes follow as a
             // separate write.
-            byte[] updateFirmware = new byte[] { (byte)27, (byte)'Z', (byte)(NumLines >> 8), (byte)((NumLines << 8) >> 8) };
+            byte[] updateFirmware = new byte[] { 27, (byte)'Z', (byte)(NumLines >> 8), (byte)((NumLines << 8) >> 8) };
             SendData(updateFirmware);
             SendData(firmwareData);
         }
@@ -742,7 +742,7 @@ namespace Veldetro.PrintingComponent
         /// </summary>
         public void RequestStatistics()
         {
-            byte[] RequestStatistics = new byte[2] { (byte)27, (byte)'S' };
+            byte[] RequestStatistics = new byte[2] { 27, (byte)'S' };
             SendData(RequestStatistics);
         }
 
@@ -751,7 +751,7 @@ namespace Veldetro.PrintingComponent
         /// </summary>
         public void RequestLog()
         {
-            byte[] RequestStatistics = new byte[2] { (byte)27, (byte)'l' };
+            byte[] RequestStatistics = new byte[2] { 27, (byte)'l' };
             SendData(RequestStatistics);
         }
 
@@ -760,7 +760,7 @@ namespace Veldetro.PrintingComponent
         /// </summary>
         public void UpdateLog(byte[] log)
         {
-            byte[] updateLog = new byte[2] { (byte)29, (byte)'l' };
+            byte[] updateLog = new byte[2] { 29, (byte)'l' };
             SendData(updateLog);
             // The log bytes must follow the command as a separate write, directly after it.
             SendData(log);
@@ -773,7 +773,7 @@ namespace Veldetro.PrintingComponent
         {
             // The enum value is converted to one byte. Convert.ToByte throws if the value is above
             // 255.
-            byte[] requestParameter = new byte[3] { (byte)27, (byte)'P', Convert.ToByte(parameter) };
+            byte[] requestParameter = new byte[3] { 27, (byte)'P', Convert.ToByte(parameter) };
             SendData(requestParameter);
         }
 
@@ -785,7 +785,7 @@ namespace Veldetro.PrintingComponent
                 throw new ArgumentException("Printer Setting Burn value must be between 300 to 2500");
 
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] commandData = new byte[] { (byte)27, (byte)'b', (byte)0, (byte)0 };
+            byte[] commandData = new byte[] { 27, (byte)'b', 0, 0 };
             commandData[2] = lowHigh[1];//high byte
             commandData[3] = lowHigh[0];//low byte
             SendData(commandData);
@@ -844,9 +844,9 @@ namespace Veldetro.PrintingComponent
                     else if (logType == 1)
                     {
                         ErrorLog newErrorLog = new ErrorLog();
-                        newErrorLog.NumberOfPowerUps = (uint)GetValue(ref StatusByte, i + 4, 4);
-                        newErrorLog.OnlineHours = (uint)GetValue(ref StatusByte, i + 8, 4);
-                        newErrorLog.PrintingSessionsSuccess = (uint)GetValue(ref StatusByte, i + 12, 4);
+                        newErrorLog.NumberOfPowerUps = GetValue(ref StatusByte, i + 4, 4);
+                        newErrorLog.OnlineHours = GetValue(ref StatusByte, i + 8, 4);
+                        newErrorLog.PrintingSessionsSuccess = GetValue(ref StatusByte, i + 12, 4);
                         newErrorLog.LengthPrinted = (ushort)GetValue(ref StatusByte, i + 16, 2);
                         newErrorLog.XStart = (ushort)GetValue(ref StatusByte, i + 18, 2);
                         newErrorLog.YStart = (ushort)GetValue(ref StatusByte, i + 20, 2);
@@ -1052,9 +1052,9 @@ namespace Veldetro.PrintingComponent
                             if (recordLength >= 48)
                             {
                                 ErrorLog newErrorLog = new ErrorLog();
-                                newErrorLog.NumberOfPowerUps = (uint)GetValue(ref StatusByte, i + 11, 4);
-                                newErrorLog.OnlineHours = (uint)GetValue(ref StatusByte, i + 15, 4);
-                                newErrorLog.PrintingSessionsSuccess = (uint)GetValue(ref StatusByte, i + 19, 4);
+                                newErrorLog.NumberOfPowerUps = GetValue(ref StatusByte, i + 11, 4);
+                                newErrorLog.OnlineHours = GetValue(ref StatusByte, i + 15, 4);
+                                newErrorLog.PrintingSessionsSuccess = GetValue(ref StatusByte, i + 19, 4);
                                 newErrorLog.LengthPrinted = (ushort)GetValue(ref StatusByte, i + 23, 2);
                                 newErrorLog.XStart = (ushort)GetValue(ref StatusByte, i + 25, 2);
                                 newErrorLog.YStart = (ushort)GetValue(ref StatusByte, i + 27, 2);
@@ -1273,7 +1273,7 @@ namespace Veldetro.PrintingComponent
             if (value < 0 || value > 240)
                 throw new ArgumentException("Printer Setting Torque Force value must be between 0 to 240");
 
-            byte[] commandData = new byte[] { (byte)27, (byte)'Q', (byte)value };
+            byte[] commandData = new byte[] { 27, (byte)'Q', value };
             SendData(commandData);
         }
 
@@ -1287,13 +1287,13 @@ namespace Veldetro.PrintingComponent
             byte[] b = BitConverter.GetBytes(StepSize);
             // The step size goes out low byte first, unlike the 'W' parameter writes. The range
             // checked is 500 to 20000.
-            byte[] commandData = new byte[] { (byte)27, (byte)'m', MotorNo, b[0], b[1] };
+            byte[] commandData = new byte[] { 27, (byte)'m', MotorNo, b[0], b[1] };
             SendData(commandData);
         }
 
         public void GetStepSize()
         {
-            byte[] command = new byte[2] { (byte)27, (byte)'M' };
+            byte[] command = new byte[2] { 27, (byte)'M' };
             SendData(command);
         }
 
@@ -1305,7 +1305,7 @@ namespace Veldetro.PrintingComponent
             byte[] actY = BitConverter.GetBytes(actualY);
             // Four 16-bit values are sent, each high byte first: expected X and Y, then actual X
             // and Y.
-            byte[] commandData = new byte[] { (byte)27, (byte)'c', expX[1], expX[0], expY[1], expY[0], actX[1], actX[0], actY[1], actY[0] };
+            byte[] commandData = new byte[] { 27, (byte)'c', expX[1], expX[0], expY[1], expY[0], actX[1], actX[0], actY[1], actY[0] };
             SendData(commandData);
         }
 
@@ -1313,13 +1313,13 @@ namespace Veldetro.PrintingComponent
         {
             if (zTorqueValue < 0 || zTorqueValue > 255)
                 throw new ArgumentException("Calibration Torque Value must be between 0 to 255");
-            byte[] commandData = new byte[] { (byte)27, (byte)'T', zTorqueValue };
+            byte[] commandData = new byte[] { 27, (byte)'T', zTorqueValue };
             SendData(commandData);
         }
 
         public void CalculateCalibrationTorque(byte x1, byte y1, byte x2, byte y2)
         {
-            byte[] commandData = new byte[] { (byte)27, (byte)'t', x1, y1, x2, y2 };
+            byte[] commandData = new byte[] { 27, (byte)'t', x1, y1, x2, y2 };
             SendData(commandData);
         }
 
@@ -1329,7 +1329,7 @@ namespace Veldetro.PrintingComponent
             // sending.
             if (tmpPwmValue < 10 || tmpPwmValue > 90)
                 throw new ArgumentException("FoilMotorPWM value must be between 10 to 90");
-            byte[] commandData = new byte[] { (byte)27, (byte)'F', tmpPwmValue };
+            byte[] commandData = new byte[] { 27, (byte)'F', tmpPwmValue };
             SendData(commandData);
         }
 
@@ -1341,7 +1341,7 @@ namespace Veldetro.PrintingComponent
             byte[] lowHigh = BitConverter.GetBytes(value);
             // Parameter 19 takes a signed value in two's complement, high byte first. For example,
             // -1 is sent as 0xFF, 0xFF.
-            byte[] commandData = new byte[] { (byte)27, (byte)'W', 19, (byte)0, (byte)0 };
+            byte[] commandData = new byte[] { 27, (byte)'W', 19, 0, 0 };
             commandData[3] = lowHigh[1];//high byte
             commandData[4] = lowHigh[0];//low byte
             SendData(commandData);
@@ -1353,7 +1353,7 @@ namespace Veldetro.PrintingComponent
                 throw new ArgumentException("Printer Setting Torque Offset value must be between -3000 to 3000");
 
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] commandData = new byte[] { (byte)27, (byte)'W', 22, (byte)0, (byte)0 };
+            byte[] commandData = new byte[] { 27, (byte)'W', 22, 0, 0 };
             commandData[3] = lowHigh[1];//high byte
             commandData[4] = lowHigh[0];//low byte
             SendData(commandData);
@@ -1365,7 +1365,7 @@ namespace Veldetro.PrintingComponent
                 throw new ArgumentException("Printer Setting Torque Offset value must be between -3000 to 3000");
 
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] commandData = new byte[] { (byte)27, (byte)'W', 23, (byte)0, (byte)0 };
+            byte[] commandData = new byte[] { 27, (byte)'W', 23, 0, 0 };
             commandData[3] = lowHigh[1];//high byte
             commandData[4] = lowHigh[0];//low byte
             SendData(commandData);
@@ -1377,7 +1377,7 @@ namespace Veldetro.PrintingComponent
             if (value != 0 && value != 1) throw new ArgumentException("Invalid value to enable/disable partial head lift");
 
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] commandData = new byte[] { (byte)27, (byte)'W', 25, (byte)0, (byte)0 };
+            byte[] commandData = new byte[] { 27, (byte)'W', 25, 0, 0 };
             commandData[3] = lowHigh[1];//high byte
             commandData[4] = lowHigh[0];//low byte
             SendData(commandData);
@@ -1389,7 +1389,7 @@ namespace Veldetro.PrintingComponent
             if (value != 0 && value != 1) throw new ArgumentException("Invalid value to enable/disable edge sensor");
 
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] commandData = new byte[] { (byte)27, (byte)'W', 28, (byte)0, (byte)0 };
+            byte[] commandData = new byte[] { 27, (byte)'W', 28, 0, 0 };
             commandData[3] = lowHigh[1];//high byte
             commandData[4] = lowHigh[0];//low byte
             SendData(commandData);
@@ -1402,7 +1402,7 @@ namespace Veldetro.PrintingComponent
             byte[] lowHigh = BitConverter.GetBytes(value);
             // Parameter 26 is written with the same layout as the head length: 27, 'W', parameter
             // number, high byte, low byte.
-            byte[] writeHeadLengthInfo = new byte[] { (byte)27, (byte)'W', 26, (byte)0, (byte)0 };
+            byte[] writeHeadLengthInfo = new byte[] { 27, (byte)'W', 26, 0, 0 };
             writeHeadLengthInfo[3] = lowHigh[1];//high byte
             writeHeadLengthInfo[4] = lowHigh[0];//low byte
             SendData(writeHeadLengthInfo);
@@ -1413,7 +1413,7 @@ namespace Veldetro.PrintingComponent
             if (value < 5 || value > 500)
                 throw new ArgumentException("Max gap length value should be between 5 and 500");
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] writeHeadLengthInfo = new byte[] { (byte)27, (byte)'W', 27, (byte)0, (byte)0 };
+            byte[] writeHeadLengthInfo = new byte[] { 27, (byte)'W', 27, 0, 0 };
             writeHeadLengthInfo[3] = lowHigh[1];//high byte
             writeHeadLengthInfo[4] = lowHigh[0];//low byte
             SendData(writeHeadLengthInfo);
@@ -1424,7 +1424,7 @@ namespace Veldetro.PrintingComponent
             if (value < 0 || value > 255)
                 throw new ArgumentException("Edge threshold value should be between 0 and 255");
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] writeHeadLengthInfo = new byte[] { (byte)27, (byte)'W', 30, (byte)0, (byte)0 };
+            byte[] writeHeadLengthInfo = new byte[] { 27, (byte)'W', 30, 0, 0 };
             writeHeadLengthInfo[3] = lowHigh[1];//high byte
             writeHeadLengthInfo[4] = lowHigh[0];//low byte
             SendData(writeHeadLengthInfo);
@@ -1432,7 +1432,7 @@ namespace Veldetro.PrintingComponent
 
         internal void MoveToNextEdge()
         {
-            byte[] moveToNextEdge = new byte[] { (byte)0x1B, (byte)0x45 };
+            byte[] moveToNextEdge = new byte[] { 0x1B, 0x45 };
             SendData(moveToNextEdge);
         }
 
@@ -1443,7 +1443,7 @@ namespace Veldetro.PrintingComponent
                 throw new ArgumentException("R-value should be between 2000 and 4000");
 
             byte[] lowHigh = BitConverter.GetBytes(value);
-            byte[] writeHeadLengthInfo = new byte[] { (byte)27, (byte)'W', 32, (byte)0, (byte)0 };
+            byte[] writeHeadLengthInfo = new byte[] { 27, (byte)'W', 32, 0, 0 };
             writeHeadLengthInfo[3] = lowHigh[1];//high byte
             writeHeadLengthInfo[4] = lowHigh[0];//low byte
             SendData(writeHeadLengthInfo);

@@ -32,7 +32,7 @@ namespace Formatic.UserInterface.JobProfileClasses.Design_Elements
             // is selected.
             lColor = new Pen(Color.LightGray, 1);
             lColor.DashStyle = DashStyle.Dot;
-            if ((int)mType == 0)
+            if (mType == 0)
                 g.DrawLine(lColor, mValue * mParent.mParent.mZoomRatio, 0, mValue * mParent.mParent.mZoomRatio, mSize);
             else
                 g.DrawLine(lColor, 0, mValue * mParent.mParent.mZoomRatio, mSize, mValue * mParent.mParent.mZoomRatio);

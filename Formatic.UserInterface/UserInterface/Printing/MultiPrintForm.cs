@@ -307,7 +307,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
                 if (profJoblist != null && profJoblist.Count > 0)
                 {
                     ApplicationProfile.mPrintingInProgress = true;// changed for background printing
-                    BackGroundPrintJobRenderer.Instance.initialize((List<ProfilePrintingJob>)null, (StartUpScreen)mainform);// added for background printing
+                    BackGroundPrintJobRenderer.Instance.initialize(null, (StartUpScreen)mainform);// added for background printing
                     ((StartUpScreen)mainform).navigatorObj.mFrmDesign.showControls(true);// added for background printing
                     // count rises once per printable layer per row, so dividing by the row count
                     // gives layers per row. For example, 3 rows with 2 printable layers gives 6 /
