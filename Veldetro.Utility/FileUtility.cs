@@ -344,8 +344,8 @@ namespace Veldetro.Utility
                 }
                 else
                 {
-                    values = csvObjectVal.FileData[RowIndex + 1] == null
-                        ? new string[0] : csvObjectVal.FileData[RowIndex + 1].Split(',');
+                    // The line was just added, so it holds no values yet.
+                    values = new string[0];
 
                     tempValues = new string[values.Length + 1];
                     Array.Copy(values, tempValues, values.Length);
