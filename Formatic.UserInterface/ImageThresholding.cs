@@ -878,22 +878,22 @@ namespace Formatic.UserInterface
 
 
 				float _height = height;
-				// Only one side changes, and it is scaled from its own current value. For example,
-				// with 16:09 the factor is about 1.778 and height 10 becomes 5.625. With 03:04 the
-				// factor is 0.75 and width 8 becomes 6.
+				// Only one side changes, and it is taken from the other side. For example, with
+				// 16:09 the factor is about 1.778 and width 20 gives height 11.25. With 03:04 the
+				// factor is 0.75 and height 8 gives width 6.
 				float multiplicationFactor = _aspectRatioW / (float)_aspectRatioH;
 
 
 				if (multiplicationFactor >= 1)
 				{
-					height = _height / multiplicationFactor;
+					height = width / multiplicationFactor;
 					this.txtHeight.TextChanged -= new System.EventHandler(this.txtHeight_TextChanged);
 					this.txtHeight.Text = height.ToString();
 					this.txtHeight.TextChanged += new System.EventHandler(this.txtHeight_TextChanged);
 				}
 				else
 				{
-					width = width * multiplicationFactor;
+					width = _height * multiplicationFactor;
 					this.txtWidth.TextChanged -= new System.EventHandler(this.txtWidth_TextChanged);
 					this.txtWidth.Text = width.ToString();
 					this.txtWidth.TextChanged += new System.EventHandler(this.txtWidth_TextChanged);

@@ -287,16 +287,23 @@ namespace FormaticUI.Tests
         }
 
         /// <summary>
+        /// A press of the left button at a point of the design, in dots.
+        /// </summary>
+        private MouseEventArgs At(int x, int y, int clicks)
+        {
+            float zoom = mPanel.getZoomRatio();
+            int ruler = ApplicationProfile.mRuler ? mPanel.mRulersWidth : 0;
+            return new MouseEventArgs(MouseButtons.Left, clicks, (int)(x * zoom) + ruler + mPanel.getManualScrollPositionX(), (int)(y * zoom) + ruler + mPanel.getManualScrollPositionY(), 0);
+        }
+
+        /// <summary>
         /// The text tool, then a click in the print area.
         /// </summary>
         private TextDesignElement AddText()
         {
             mScreen.btnAddText_Click(null, null);
             PrintArea area = Designs.Area(mMain.navigatorObj.mTabData.mJobProfile);
-            float zoom = mPanel.getZoomRatio();
-            int ruler = ApplicationProfile.mRuler ? mPanel.mRulersWidth : 0;
-            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, (int)((area.getAbsXOffset(DEPTH_LEVEL.APA) + 100) * zoom) + ruler + mPanel.getManualScrollPositionX(),
-                (int)((area.getAbsYOffset(DEPTH_LEVEL.APA) + 50) * zoom) + ruler + mPanel.getManualScrollPositionY(), 0);
+            MouseEventArgs click = At(area.getAbsXOffset(DEPTH_LEVEL.APA) + 100, area.getAbsYOffset(DEPTH_LEVEL.APA) + 50, 1);
             Raise(mPanel, "OnMouseDown", click);
             Raise(mPanel, "OnMouseUp", click);
             Assert.Equal(DESIGN_MODE.EDIT_TEXT, mPanel.getMode());
@@ -360,6 +367,44 @@ namespace FormaticUI.Tests
                 Assert.Equal(saved[i].getCSV(null), opened[i].getCSV(null));
             }
             Assert.Equal("Name, 1", ((TextDesignElement)opened[0]).getText());
+        }
+
+        [Fact]
+        public void ADoubleClickedImageTakesTheAspectRatioTypedInItsDialog()
+        {
+            // The layer window settles on the opened design first, as it has before a user's clicks.
+            MainWindowTests.Pump(() => false, 1);
+            PrintArea area = Designs.Area(mMain.navigatorObj.mTabData.mJobProfile);
+            MouseEventArgs click = At(area.getAbsXOffset(DEPTH_LEVEL.APA) + 50, area.getAbsYOffset(DEPTH_LEVEL.APA) + 20, 1);
+            Raise(mPanel, "OnMouseDown", click);
+            Raise(mPanel, "OnMouseUp", click);
+            Bitmap picture = new Bitmap(600, 300);
+            mPanel.addImageToDesign(picture, picture, 300, 600, area.getAbsXOffset(DEPTH_LEVEL.APA) + 100, area.getAbsYOffset(DEPTH_LEVEL.APA) + 50);
+            ImageDesignElement image = (ImageDesignElement)mPanel.mSelectedElements[0];
+            Timer dialogDriver = new Timer();
+            dialogDriver.Interval = 50;
+            dialogDriver.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is ImageThresholding && form.Visible)
+                    {
+                        dialogDriver.Stop();
+                        ((CheckBox)form.Controls.Find("chkAspectRatio", true)[0]).Checked = true;
+                        form.Controls.Find("txtAspectRatio", true)[0].Text = "16:09";
+                        form.GetType().GetMethod("txtAspectRatio_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                        ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                        return;
+                    }
+                }
+            };
+            dialogDriver.Start();
+            Raise(mPanel, "OnMouseDoubleClick", At(image.getAbsXOffset() + 300, image.getAbsYOffset() + 150, 2));
+            dialogDriver.Stop();
+
+            // 600 by 300 dots at 16:09 keeps the width and takes the height from it: 337 dots.
+            Assert.Equal(600, image.getWidth());
+            Assert.InRange(image.getHeight(), 336, 338);
         }
 
         [Fact]
