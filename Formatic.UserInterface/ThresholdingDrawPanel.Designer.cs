@@ -110,6 +110,8 @@ namespace Formatic.UserInterface
         internal System.Drawing.Rectangle AspectRatioToImage(System.Drawing.Rectangle rect, float width, float height)
         {
             System.Drawing.Rectangle r_Image = new System.Drawing.Rectangle();
+            // The requested ratio, taken before width and height hold the canvas size below
+            float requestedRatio = width / height;
 
             // This will hold the scaled Canvas width and height
             width = mBufferedImage.Width;
@@ -134,6 +136,16 @@ namespace Formatic.UserInterface
             r_Image.Y = (int)(rect.Y * scale_Y);
             r_Image.Width = (int)(rect.Width * scale_X);
             r_Image.Height = (int)(rect.Height * scale_Y);
+
+            // One side of the region shrinks so that it has the requested ratio
+            if (r_Image.Width > r_Image.Height * requestedRatio)
+            {
+                r_Image.Width = (int)(r_Image.Height * requestedRatio);
+            }
+            else
+            {
+                r_Image.Height = (int)(r_Image.Width / requestedRatio);
+            }
 
             return r_Image;
         }
