@@ -431,7 +431,7 @@ namespace Formatic.UserInterface.UserInterface.Printing
 
         public string getGridLine(int indexOfLine)
         {
-            var lines = File.ReadAllLines(((StartUpScreen)mainform).navigatorObj.mFrmDesignDatabase.getGridRowCount());
+            var lines = File.ReadAllLines(((StartUpScreen)mainform).navigatorObj.mFrmDesignDatabase.getDatabasePath());
             string collectionAtIndex = lines.ElementAtOrDefault(indexOfLine);
             return collectionAtIndex;
         }
