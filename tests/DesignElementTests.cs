@@ -381,26 +381,14 @@ namespace FormaticUI.Tests
             Bitmap picture = new Bitmap(600, 300);
             mPanel.addImageToDesign(picture, picture, 300, 600, area.getAbsXOffset(DEPTH_LEVEL.APA) + 100, area.getAbsYOffset(DEPTH_LEVEL.APA) + 50);
             ImageDesignElement image = (ImageDesignElement)mPanel.mSelectedElements[0];
-            Timer dialogDriver = new Timer();
-            dialogDriver.Interval = 50;
-            dialogDriver.Tick += delegate
+            MainWindowTests.WhenShown("ImageThresholding", form =>
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is ImageThresholding && form.Visible)
-                    {
-                        dialogDriver.Stop();
-                        ((CheckBox)form.Controls.Find("chkAspectRatio", true)[0]).Checked = true;
-                        form.Controls.Find("txtAspectRatio", true)[0].Text = "16:09";
-                        form.GetType().GetMethod("txtAspectRatio_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
-                        ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
-                        return;
-                    }
-                }
-            };
-            dialogDriver.Start();
+                ((CheckBox)MainWindowTests.Field(form, "chkAspectRatio")).Checked = true;
+                ((Control)MainWindowTests.Field(form, "txtAspectRatio")).Text = "16:09";
+                MainWindowTests.Call(form, "txtAspectRatio_Leave", null, null);
+                ((Button)MainWindowTests.Field(form, "btnOk")).PerformClick();
+            });
             Raise(mPanel, "OnMouseDoubleClick", At(image.getAbsXOffset() + 300, image.getAbsYOffset() + 150, 2));
-            dialogDriver.Stop();
 
             // 600 by 300 dots at 16:09 keeps the width and takes the height from it: 337 dots.
             Assert.Equal(600, image.getWidth());

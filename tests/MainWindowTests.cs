@@ -87,7 +87,7 @@ namespace FormaticUI.Tests
         /// <summary>
         /// Works a modal form of the given type from a timer that its modal loop runs.
         /// </summary>
-        private static void WhenShown(string formType, Action<Form> work)
+        internal static void WhenShown(string formType, Action<Form> work)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
